@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using One.App.Common.Framework;
 using One.App.Common.Data;
 using System.Linq.Expressions;
 using One.App.Common.Data.Models;

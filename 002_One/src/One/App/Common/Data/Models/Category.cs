@@ -1,6 +1,6 @@
 using One.Cms.Api.Models;
 using SQLite.Net.Attributes;
-using Style = One.Cms.Api.Models.Style;
+using Style = One.App.Common.Style;
 
 namespace One.App.Common.Data.Models
 {
