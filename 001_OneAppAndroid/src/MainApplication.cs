@@ -78,6 +78,9 @@ namespace One.App.Android
             ServiceLocator.Instance = new ServiceLocator(
                 this.accountService, this.categoryService, this.oneCmsApiService, this.tweetService);
 
+            var userSettings = this.GetSharedPreferences(this.PackageName, FileCreationMode.Private);
+            this.oneCmsApiService.Value.SetAuthorization(userSettings.GetInt("LoginUserId", 0), userSettings.GetString("LoginDeviceToken", string.Empty));
+
             // OnCreate returns to Android at this await, so the refresh runs while startup goes
             // on; anything later code needs must be set up above this line.
             await this.oneCmsApiService.Value.RefreshAfterLoginAsync();

@@ -1870,6 +1870,12 @@ namespace One.App.Android
 			// aapt resource value: 0x7f0b00a8
 			public const int cancelButton = 2131427496;
 			
+			// aapt resource value: 0x7f0b00eb
+			public const int category_header = 2131427563;
+			
+			// aapt resource value: 0x7f0b00ec
+			public const int category_header_container = 2131427564;
+			
 			// aapt resource value: 0x7f0b0041
 			public const int checkbox = 2131427393;
 			
@@ -1962,6 +1968,9 @@ namespace One.App.Android
 			
 			// aapt resource value: 0x7f0b005d
 			public const int containerlayout = 2131427421;
+			
+			// aapt resource value: 0x7f0b00ed
+			public const int contributorPhoto = 2131427565;
 			
 			// aapt resource value: 0x7f0b009e
 			public const int contributor_cell_function = 2131427486;
@@ -2098,6 +2107,9 @@ namespace One.App.Android
 			// aapt resource value: 0x7f0b0062
 			public const int imageView1 = 2131427426;
 			
+			// aapt resource value: 0x7f0b00ee
+			public const int label = 2131427566;
+			
 			// aapt resource value: 0x7f0b002c
 			public const int large = 2131427372;
 			
@@ -2124,6 +2136,9 @@ namespace One.App.Android
 			
 			// aapt resource value: 0x7f0b0071
 			public const int loginWithoutAccountButton = 2131427441;
+			
+			// aapt resource value: 0x7f0b00ef
+			public const int login_btn_brasafen_text = 2131427567;
 			
 			// aapt resource value: 0x7f0b00b4
 			public const int mainmenu = 2131427508;
@@ -2203,6 +2218,9 @@ namespace One.App.Android
 			// aapt resource value: 0x7f0b00ca
 			public const int media_route_volume_slider = 2131427530;
 			
+			// aapt resource value: 0x7f0b00f0
+			public const int message = 2131427568;
+			
 			// aapt resource value: 0x7f0b0018
 			public const int middle = 2131427352;
 			
@@ -2211,6 +2229,9 @@ namespace One.App.Android
 			
 			// aapt resource value: 0x7f0b0076
 			public const int name = 2131427446;
+			
+			// aapt resource value: 0x7f0b00f1
+			public const int name_label = 2131427569;
 			
 			// aapt resource value: 0x7f0b0012
 			public const int never = 2131427346;
@@ -2230,11 +2251,17 @@ namespace One.App.Android
 			// aapt resource value: 0x7f0b0091
 			public const int picker_subtitle = 2131427473;
 			
+			// aapt resource value: 0x7f0b00f2
+			public const int position_label = 2131427570;
+			
 			// aapt resource value: 0x7f0b006c
 			public const int privacyPolicyLink = 2131427436;
 			
 			// aapt resource value: 0x7f0b001f
 			public const int production = 2131427359;
+			
+			// aapt resource value: 0x7f0b00f3
+			public const int profile_picture_image = 2131427571;
 			
 			// aapt resource value: 0x7f0b0004
 			public const int progress_circular = 2131427332;
@@ -3154,6 +3181,9 @@ namespace One.App.Android
 			
 			// aapt resource value: 0x7f050052
 			public const int title_success = 2131034194;
+			
+			// aapt resource value: 0x7f05008f
+			public const int toggle_show_menu = 2131034255;
 			
 			// aapt resource value: 0x7f050076
 			public const int url_crafted_by = 2131034230;

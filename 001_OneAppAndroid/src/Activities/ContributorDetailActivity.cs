@@ -51,7 +51,7 @@ namespace One.App.Android.Activities
             base.OnCreate(bundle);
 
             ActionBar.SetDisplayHomeAsUpEnabled(true);
-            SetContentView(Resource.Layout.ContributorDetailActivity);
+            SetContentView(Resource.Layout.activity_contributor_detail);
 
             tweetsAdapter = new TweetsAdapter(this);
 
@@ -65,7 +65,7 @@ namespace One.App.Android.Activities
             var profilePictureImageView = FindViewById<ImageView>(Resource.Id.profile_picture_image);
             // The placeholder stays visible while the image downloads or when the URL gives no
             // image.
-            UrlImageViewHelper.SetUrlDrawable(profilePictureImageView, contributor.ImageUrl, Resource.Drawable.avatar_placeholder);
+            UrlImageViewHelper.SetUrlDrawable(profilePictureImageView, contributor.ImageUrl, Resource.Drawable.thumb_placeholder);
 
             // Name label.
             var nameLabel = FindViewById<TextView>(Resource.Id.name_label);
@@ -76,27 +76,27 @@ namespace One.App.Android.Activities
             positionLabel.Text = contributor.Position;
 
             // Phone button.
-            var phoneButton = FindViewById<LinearLayout>(Resource.Id.phone_button);
+            var phoneButton = FindViewById<LinearLayout>(Resource.Id.activity_contributor_detail_phone_button);
             phoneButton.Click += HandlePhoneButtonClicked;
 
             // Email button.
-            var emailButton = FindViewById<LinearLayout>(Resource.Id.email_button);
+            var emailButton = FindViewById<LinearLayout>(Resource.Id.activity_contributor_detail_email_button);
             emailButton.Click += HandleEmailButtonClicked;
 
             // Twitter button.
-            var twitterButton = FindViewById<LinearLayout>(Resource.Id.twitter_button);
+            var twitterButton = FindViewById<LinearLayout>(Resource.Id.activity_contributor_detail_twitter_button);
             twitterButton.Click += HandleTwitterButtonClicked;
 
             // LinkedIn button.
-            var linkedinButton = FindViewById<LinearLayout>(Resource.Id.linkedin_button);
+            var linkedinButton = FindViewById<LinearLayout>(Resource.Id.activity_contributor_detail_linkedin_button);
             linkedinButton.Click += HandleLinkedinButtonClicked;
 
             // Resume.
-            var resumeLabel = FindViewById<TextView>(Resource.Id.resume_label);
+            var resumeLabel = FindViewById<TextView>(Resource.Id.activity_contributor_detail_resume);
             resumeLabel.Text = contributor.Resume;
 
             // Tweets view.
-            var tweetsView = FindViewById<ExpandableHeightGridView>(Resource.Id.tweets_grid_view);
+            var tweetsView = FindViewById<ExpandableHeightGridView>(Resource.Id.activity_contributor_detail_tweets);
             // Expanded makes the grid take its full content height, so it scrolls with the outer
             // ScrollView instead of by itself.
             tweetsView.Expanded = true;
@@ -108,7 +108,7 @@ namespace One.App.Android.Activities
             var contributorTweets = await tweetService.Value.GetContributorTweetsAsync(contributor);
             tweetsAdapter.UpdateItemsAndNotify(contributorTweets);
 
-            var rootScrollView = FindViewById<ScrollView>(Resource.Id.root_scrollview);
+            var rootScrollView = FindViewById<ScrollView>(Resource.Id.activity_contributor_detail_scrollview);
             // Filling the grid can move the outer scroll position; this puts the screen back at
             // the top with the profile visible.
             rootScrollView.ScrollTo(0, 0);
@@ -161,7 +161,7 @@ namespace One.App.Android.Activities
             var intent = new Intent(this, typeof(TweetDetailActivity));
             intent.PutExtra(IntentExtras.TweetId, tweet.TweetId);
             // The enum is passed as an int because intent extras cannot carry the enum type.
-            intent.PutExtra(IntentExtras.TweetDetailType, (int) TweetDetailActivity.TweetDetailType.FromContributor);
+            intent.PutExtra(IntentExtras.TweetDetailType, (int) TweetDetailType.Contributor);
 
             StartActivity(intent);
 

@@ -74,7 +74,7 @@ namespace One.App.Android.Activities
         {
             base.OnCreate(bundle);
 
-            SetContentView(Resource.Layout.Login);
+            SetContentView(Resource.Layout.activity_login);
 
             // A Facebook session left open from earlier is closed and its token cleared, so every
             // Facebook sign-in starts from scratch.
@@ -90,15 +90,15 @@ namespace One.App.Android.Activities
             facebookUiHelper.OnCreate(bundle);
 
             //Login buttons
-            View facebookButton = FindViewById(Resource.Id.login_btn_facebook);
-            facebookLoginButton = FindViewById<LoginButton>(Resource.Id.facebookLoginButton);
+            View facebookButton = FindViewById(Resource.Id.loginWithFacebookButton);
+            facebookLoginButton = FindViewById<LoginButton>(Resource.Id.fbLoginButton);
 
-            View twitterButton = FindViewById(Resource.Id.login_btn_twitter);
+            View twitterButton = FindViewById(Resource.Id.loginWithTwitterButton);
 
-            View linkedInButton = FindViewById(Resource.Id.login_btn_linkedin);
-            View brasafenButton = FindViewById(Resource.Id.login_btn_brasafen);
-            View registerButton = FindViewById(Resource.Id.login_btn_register);
-            View withoutButton = FindViewById(Resource.Id.login_btn_without);
+            View linkedInButton = FindViewById(Resource.Id.loginWithLinkedInButton);
+            View brasafenButton = FindViewById(Resource.Id.loginWithBrasafenButton);
+            View registerButton = FindViewById(Resource.Id.registerAccountButton);
+            View withoutButton = FindViewById(Resource.Id.loginWithoutAccountButton);
 
             var brasafenTextView = FindViewById<TextView>(Resource.Id.login_btn_brasafen_text);
 
@@ -106,9 +106,9 @@ namespace One.App.Android.Activities
             // has fetched the user.
             facebookLoginButton.UserInfoChangedCallback = new FbUserInfoChangedCallback(this);
 
-            InitializeSocialMediaButton(facebookButton, Resource.Drawable.btn_mit_benutzerdaten_anmelden__normal, Resource.Drawable.icon_fb, Resource.String.with_fb);
-            InitializeSocialMediaButton(twitterButton, Resource.Drawable.btn_mit_benutzerdaten_anmelden__pressed, Resource.Drawable.icon_twitter, Resource.String.with_twitter);
-            InitializeSocialMediaButton(linkedInButton, Resource.Drawable.btn_mit_benutzerdaten_anmelden__highlight, Resource.Drawable.icon_linkedin, Resource.String.with_linkedin);
+            InitializeSocialMediaButton(facebookButton, Resource.Drawable.facebook_button, Resource.Drawable.icon_facebook, Resource.String.button_login_with_facebook);
+            InitializeSocialMediaButton(twitterButton, Resource.Drawable.twitter_button, Resource.Drawable.icon_twitter, Resource.String.button_login_with_twitter);
+            InitializeSocialMediaButton(linkedInButton, Resource.Drawable.linkedin_button, Resource.Drawable.icon_linkedin, Resource.String.button_login_with_linkedin);
             brasafenTextView.MovementMethod = LinkMovementMethod.Instance;
 
             twitterButton.Click += HandleLoginWithTwitterButtonClicked;
@@ -235,7 +235,7 @@ namespace One.App.Android.Activities
             // that session must be open.
             if (ReferenceEquals(user, null) || ReferenceEquals(Session.ActiveSession, null) || !Session.ActiveSession.IsOpened)
             {
-                Utils.Utils.ShowAlert(this, GetString(Resource.String.title_login_error), GetString(Resource.String.login_fb_error_message));
+                Utils.Utils.ShowAlert(this, GetString(Resource.String.title_error), GetString(Resource.String.error_facebook_login));
                 return;
             }
 
@@ -247,13 +247,13 @@ namespace One.App.Android.Activities
                 // posted there.
                 RunOnUiThread(() =>
                 {
-                    Utils.Utils.ShowAlert(this, GetString(Resource.String.title_login_error), GetString(Resource.String.login_fb_error_message));
+                    Utils.Utils.ShowAlert(this, GetString(Resource.String.title_error), GetString(Resource.String.error_facebook_login));
                 });
                 
                 return;
             }
 
-            Utils.Utils.ShowAlert(this, GetString(Resource.String.title_login_success), InterfaceText.Texts.LoggedInAsFacebookUser);
+            Utils.Utils.ShowAlert(this, GetString(Resource.String.title_success), InterfaceText.Texts.LoggedInAsFacebookUser);
             Login(response.UserId, response.DeviceToken);
         }
 
@@ -264,7 +264,7 @@ namespace One.App.Android.Activities
             if (exception is FacebookOperationCanceledException ||
                 exception is FacebookAuthorizationException)
             {
-                Utils.Utils.ShowAlert(this, GetString(Resource.String.title_login_error), GetString(Resource.String.login_fb_error_message));
+                Utils.Utils.ShowAlert(this, GetString(Resource.String.title_error), GetString(Resource.String.error_facebook_login));
             }
         }
 

@@ -4,7 +4,6 @@ using Android.Widget;
 using Android.OS;
 using One.App.Common.Services;
 using System;
-using One.App.Common.Models;
 using One.App.Android.Utils;
 using One.Cms.Api.Models;
 
@@ -34,20 +33,20 @@ namespace One.App.Android.Activities
 			this.accountService = ServiceLocator.Instance.AccountService;
 			this.oneCmsApiService = ServiceLocator.Instance.OneCmsApiService;
 
-			SetContentView(Resource.Layout.ActivityLoginOrRegisterWithEmail);
+			SetContentView(Resource.Layout.activity_login_or_register);
 
-			var registerCheckBox = FindViewById<CheckBox>(Resource.Id.RegisterOrForgotCheckbox);
-			var email = FindViewById<EditText>(Resource.Id.Email);
-			var email2 = FindViewById<EditText>(Resource.Id.Email2);
-			var password = FindViewById<EditText>(Resource.Id.Password);
-			var password2 = FindViewById<EditText>(Resource.Id.Password2);
-			var name = FindViewById<EditText>(Resource.Id.Name);
-			var familyName = FindViewById<EditText>(Resource.Id.FamilyName);
-			var acceptTerms = FindViewById<CheckBox>(Resource.Id.AcceptTerms);
-			var cancelButton = FindViewById<Button>(Resource.Id.CancelButton);
-			var loginButton = FindViewById<Button>(Resource.Id.LoginButton);
-			var registerButton = FindViewById<Button>(Resource.Id.RegisterButton);
-            var forgotPasswordButton = FindViewById<Button>(Resource.Id.ForgotPasswordButton);
+			var registerCheckBox = FindViewById<CheckBox>(Resource.Id.checkbox);
+			var email = FindViewById<EditText>(Resource.Id.email);
+			var email2 = FindViewById<EditText>(Resource.Id.email2);
+			var password = FindViewById<EditText>(Resource.Id.password);
+			var password2 = FindViewById<EditText>(Resource.Id.password2);
+			var name = FindViewById<EditText>(Resource.Id.name);
+			var familyName = FindViewById<EditText>(Resource.Id.familyName);
+			var acceptTerms = FindViewById<CheckBox>(Resource.Id.acceptTerms);
+			var cancelButton = FindViewById<Button>(Resource.Id.cancelButton);
+			var loginButton = FindViewById<Button>(Resource.Id.loginButton);
+			var registerButton = FindViewById<Button>(Resource.Id.registerButton);
+            var forgotPasswordButton = FindViewById<Button>(Resource.Id.forgotPasswordButton);
 
 
             registerCheckBox.CheckedChange += (object sender, CheckBox.CheckedChangeEventArgs args) =>
@@ -62,7 +61,7 @@ namespace One.App.Android.Activities
 				var layoutParams = cancelButton.LayoutParameters as global::Android.Widget.RelativeLayout.LayoutParams;
 				if (layoutParams != null)
 				{
-					layoutParams.AddRule(global::Android.Widget.LayoutRules.LeftOf, args.IsChecked ? Resource.Id.RegisterButton : Resource.Id.LoginButton);
+					layoutParams.AddRule(global::Android.Widget.LayoutRules.LeftOf, args.IsChecked ? Resource.Id.registerButton : Resource.Id.loginButton);
 				}
 			};
 			// Assigned after the handler is attached so the initial state lays out the views;
@@ -116,27 +115,27 @@ namespace One.App.Android.Activities
 			// A loose shape check: any text containing both "@" and "." passes, in any order.
 			if (string.IsNullOrEmpty(email) || !email.Contains("@") || !email.Contains("."))
 			{
-				responseIdStringResource = Resource.String.RegisterEmailError;
+				responseIdStringResource = Resource.String.error_email_address_invalid;
 			}
 			else if (email != email2)
 			{
-				responseIdStringResource = Resource.String.RegisterEmail2Error;
+				responseIdStringResource = Resource.String.error_email_addresses_do_not_match;
 			}
 			else if (string.IsNullOrEmpty(password) || (password.Length < 6))
 			{
-				responseIdStringResource = Resource.String.RegisterPasswordError;
+				responseIdStringResource = Resource.String.error_password_too_short;
 			}
 			else if (password != password2)
 			{
-				responseIdStringResource = Resource.String.RegisterPassword2Error;
+				responseIdStringResource = Resource.String.error_passwords_do_not_match;
 			}
 			else if (string.IsNullOrEmpty(name) || (name.Length < 2))
 			{
-				responseIdStringResource = Resource.String.RegisterNameError;
+				responseIdStringResource = Resource.String.error_name_too_short;
 			}
 			else if (string.IsNullOrEmpty(lastName))
 			{
-				responseIdStringResource = Resource.String.RegisterFamilyNameError;
+				responseIdStringResource = Resource.String.error_last_name_too_short;
 			}
 			if (responseIdStringResource > 0)
 			{

@@ -126,18 +126,18 @@ namespace One.App.Android.Activities
 
             SetContentView(Resource.Layout.activity_main);
 
-            baseLayout = FindViewById<DrawerLayout>(Resource.Id.drawerLayout);
-            mainMenu = FindViewById<View>(Resource.Id.mainMenu);
+            baseLayout = FindViewById<DrawerLayout>(Resource.Id.baselayout);
+            mainMenu = FindViewById<View>(Resource.Id.mainmenu);
 
-            SetMainMenuItem(Resource.Id.mainFeaturedLayout, Resource.Drawable.Featured, InterfaceText.Buttons.Featured);
-            SetMainMenuItem(Resource.Id.mainMyFavoritesLayout, Resource.Drawable.Favorites, InterfaceText.Buttons.Favorites);
+            SetMainMenuItem(Resource.Id.mainmenu_item_featured, Resource.Drawable.icon_featured, InterfaceText.Buttons.Featured);
+            SetMainMenuItem(Resource.Id.mainmenu_item_favorites, Resource.Drawable.icon_favorites, InterfaceText.Buttons.Favorites);
             // The border is hidden on the item directly above the category list and on the last
             // item.
-            SetMainMenuItem(Resource.Id.mainMyCategoriesLayout, Resource.Drawable.MyCategories, InterfaceText.Buttons.MyCategories, true);
-            SetMainMenuItem(Resource.Id.mainOneContributorsLayout, Resource.Drawable.Contributors, InterfaceText.Buttons.Contributors);
-            SetMainMenuItem(Resource.Id.mainHelpLayout, Resource.Drawable.Help, InterfaceText.Buttons.Help);
-            SetMainMenuItem(Resource.Id.mainAboutLayout, Resource.Drawable.About, InterfaceText.Buttons.About);
-            SetMainMenuItem(Resource.Id.mainSignOutLayout, Resource.Drawable.SignOut, InterfaceText.Buttons.SignOut, true);
+            SetMainMenuItem(Resource.Id.mainmenu_item_overview, Resource.Drawable.icon_categories, InterfaceText.Buttons.MyCategories, true);
+            SetMainMenuItem(Resource.Id.mainmenu_item_contributors, Resource.Drawable.icon_contributors, InterfaceText.Buttons.Contributors);
+            SetMainMenuItem(Resource.Id.mainmenu_item_help, Resource.Drawable.icon_help, InterfaceText.Buttons.Help);
+            SetMainMenuItem(Resource.Id.mainmenu_item_about, Resource.Drawable.icon_about, InterfaceText.Buttons.About);
+            SetMainMenuItem(Resource.Id.mainmenu_item_signout, Resource.Drawable.icon_sign_out, InterfaceText.Buttons.SignOut, true);
 
             mainMenuToggle = new MainMenuToggle(this, baseLayout,
                 Resource.Drawable.ic_drawer, Resource.String.toggle_show_menu, Resource.String.toggle_show_menu);
@@ -243,7 +243,7 @@ namespace One.App.Android.Activities
 
             // A category chosen from the menu opens the single-category filter positioned on that
             // category.
-            await SetViewPagerAsync(TweetService.Filter.OneCategory, categoryId);
+            await SetViewPagerAsync(TweetService.Filter.Category, categoryId);
         }
 
         void HandleManageCategoriesClicked(object sender, EventArgs eventArgs)
@@ -262,34 +262,34 @@ namespace One.App.Android.Activities
 
             switch (view.Id)
             {
-                case Resource.Id.mainFeaturedLayout:
+                case Resource.Id.mainmenu_item_featured:
                     await SetViewPagerAsync(TweetService.Filter.Featured);
                     return;
 
-                case Resource.Id.mainMyFavoritesLayout:
-                    await SetViewPagerAsync(TweetService.Filter.MyFavorites);
+                case Resource.Id.mainmenu_item_favorites:
+                    await SetViewPagerAsync(TweetService.Filter.Favorites);
                     return;
 
-                case Resource.Id.mainMyCategoriesLayout:
+                case Resource.Id.mainmenu_item_overview:
                     await SetViewPagerAsync();
                     return;
 
-                case Resource.Id.mainOneContributorsLayout:
+                case Resource.Id.mainmenu_item_contributors:
                     intent = new Intent(this, typeof(ContributorsActivity));
                     break;
 
-                case Resource.Id.mainHelpLayout:
+                case Resource.Id.mainmenu_item_help:
                     intent = new Intent(this, typeof(HelpActivity));
                     break;
 
-                case Resource.Id.mainAboutLayout:
+                case Resource.Id.mainmenu_item_about:
                     intent = new Intent(this, typeof(AboutActivity));
                     break;
 
                 // Sign-out clears the stored user and token, closes any open Facebook session and
                 // drops the API authorization before sending the user to login; this path returns
                 // early, so the drawer is not closed.
-                case Resource.Id.mainSignOutLayout:
+                case Resource.Id.mainmenu_item_signout:
                     var userSettings = Application.Context.GetSharedPreferences(ApplicationContext.PackageName, FileCreationMode.Private);
                     var userSettingsEditor = userSettings.Edit();
 
@@ -360,7 +360,7 @@ namespace One.App.Android.Activities
 
         async Task SetMainMenuCategoriesAsync()
         {
-            var mainMyCategoriesLayout = mainMenu.FindViewById<LinearLayout>(Resource.Id.mainMyCategoriesCategoryListLayout);
+            var mainMyCategoriesLayout = mainMenu.FindViewById<LinearLayout>(Resource.Id.mainmenu_categories);
 
             // Old rows are cleared first because this runs on every resume; without it the
             // category list would grow each time.
@@ -370,15 +370,15 @@ namespace One.App.Android.Activities
 
             foreach (var category in userCategories)
             {
-                var view = LayoutInflater.FromContext(ApplicationContext).Inflate(Resource.Layout.Main_Menu_Category, mainMyCategoriesLayout, false);
+                var view = LayoutInflater.FromContext(ApplicationContext).Inflate(Resource.Layout.mainmenu_category, mainMyCategoriesLayout, false);
 
                 view.Tag = category.CategoryId;
                 view.Click += HandleMainMenuCategoryClicked;
 
-                var colorView = view.FindViewById<View>(Resource.Id.mainCategoryColor);
-                var nameView = view.FindViewById<TextView>(Resource.Id.mainCategoryName);
+                var colorView = view.FindViewById<View>(Resource.Id.mainmenu_category_icon);
+                var nameView = view.FindViewById<TextView>(Resource.Id.mainmenu_category_title);
 
-                var colorDrawable = ApplicationContext.Resources.GetDrawable(Resource.Drawable.btn_roundrect);
+                var colorDrawable = ApplicationContext.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon);
 
                 // Multiplying by black removes the drawable's own colour and adding the category
                 // colour tints it to exactly that RGB.
@@ -391,7 +391,7 @@ namespace One.App.Android.Activities
                 mainMyCategoriesLayout.AddView(view);
             }
 
-            var mainManageCategories = mainMenu.FindViewById<LinearLayout>(Resource.Id.mainManageCategoriesLayout);
+            var mainManageCategories = mainMenu.FindViewById<LinearLayout>(Resource.Id.mainmenu_categories_manage);
 
             // Removing before adding keeps exactly one handler attached despite this running on
             // every resume.
@@ -399,9 +399,9 @@ namespace One.App.Android.Activities
             mainManageCategories.Click += HandleManageCategoriesClicked;
         }
 
-        async Task SetViewPagerAsync(TweetService.Filter filter = TweetService.Filter.None, int? categoryId = null, bool resume = false)
+        async Task SetViewPagerAsync(TweetService.Filter filter = TweetService.Filter.All, int? categoryId = null, bool resume = false)
         {
-            var viewPager = baseLayout.FindViewById<ViewPager>(Resource.Id.baseViewPager);
+            var viewPager = baseLayout.FindViewById<ViewPager>(Resource.Id.fragment_tweets_pager);
 
             // On resume an existing adapter is kept so the current page and filter survive
             // returning from another screen; a new adapter is built only on an explicit menu
@@ -436,16 +436,16 @@ namespace One.App.Android.Activities
 
             if (hideBorder)
             {
-                var borderView = view.FindViewById<View>(Resource.Id.mainMenuItemBorder);
+                var borderView = view.FindViewById<View>(Resource.Id.mainmenu_item_border);
 
                 borderView.Visibility = ViewStates.Invisible;
             }
 
-            var iconView = view.FindViewById<ImageView>(Resource.Id.mainMenuItemIcon);
+            var iconView = view.FindViewById<ImageView>(Resource.Id.mainmenu_item_icon);
 
             iconView.SetImageResource(iconId);
 
-            var titleView = view.FindViewById<TextView>(Resource.Id.mainMenuItemTitle);
+            var titleView = view.FindViewById<TextView>(Resource.Id.mainmenu_item_title);
 
             titleView.SetText(title, TextView.BufferType.Normal);
         }
@@ -461,7 +461,7 @@ namespace One.App.Android.Activities
             {
                 var helpIntent = new Intent(this, typeof(HelpActivity));
 
-                helpIntent.PutExtra("type", (int)HelpActivity.StartType.FirstRun);
+                helpIntent.PutExtra("type", (int)HelpActivity.Type.OverviewOnly);
 
                 StartActivity(helpIntent);
 

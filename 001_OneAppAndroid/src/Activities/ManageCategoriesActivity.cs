@@ -48,7 +48,7 @@ namespace One.App.Android.Activities {
 		}
 		
 		public override bool OnCreateOptionsMenu(IMenu menu) {
-			MenuInflater.Inflate( Resource.Menu.manage_categories, menu );
+			MenuInflater.Inflate( Resource.Menu.menu_refresh, menu );
 			return true;
 		}
 
@@ -116,7 +116,7 @@ namespace One.App.Android.Activities {
 		{
 			switch ( item.ItemId )
 			{
-				case Resource.Id.refreshCategoriesAction:
+				case Resource.Id.action_refresh:
 					// The result is not awaited here; the list is rebuilt by
 					// HandleRefreshCategoriesEnded.
 					oneCmsApiService.Value.RefreshCategoriesAsync().ContinueWith(task => {
@@ -132,10 +132,10 @@ namespace One.App.Android.Activities {
 			base.OnCreate( bundle );
 			ActionBar.SetDisplayHomeAsUpEnabled( true );
 
-			SetContentView( Resource.Layout.ManageCategories );
+			SetContentView( Resource.Layout.activity_manage_categories );
 
-			userCategoriesView = FindViewById<LinearLayout>( Resource.Id.userCategoriesView );
-			availableCategoriesView = FindViewById<LinearLayout>( Resource.Id.availableCategoriesView );
+			userCategoriesView = FindViewById<LinearLayout>( Resource.Id.activity_manage_categories_user_categories );
+			availableCategoriesView = FindViewById<LinearLayout>( Resource.Id.activity_manage_categories_available_categories );
 			container = FindViewById<ViewGroup>( Resource.Id.container );
 
 			userCategoriesView.SetOnDragListener(this);
@@ -199,14 +199,14 @@ namespace One.App.Android.Activities {
 		}
 
 		private View InflateCategoryView(Category category, ViewGroup parent) {
-			var view = LayoutInflater.Inflate( Resource.Layout.CategoryItem, parent, false );
+			var view = LayoutInflater.Inflate( Resource.Layout.manage_category_cell, parent, false );
 			var holder = new ViewHolder {
 				Category = category,
 				Icon = view.FindViewById<View>( Resource.Id.icon ),
-				Label = view.FindViewById<TextView>( Resource.Id.label ),
-				AddButton = view.FindViewById<ImageView>( Resource.Id.button0 ),
-				RemoveButton = view.FindViewById<ImageView>( Resource.Id.button1 ),
-				DragButton = view.FindViewById<ImageView>( Resource.Id.button2 )
+				Label = view.FindViewById<TextView>( Resource.Id.manage_category_cell_label ),
+				AddButton = view.FindViewById<ImageView>( Resource.Id.manage_category_cell_add ),
+				RemoveButton = view.FindViewById<ImageView>( Resource.Id.manage_category_cell_remove ),
+				DragButton = view.FindViewById<ImageView>( Resource.Id.manage_category_cell_drag )
 			};
 
 			view.Tag = holder;
@@ -235,7 +235,7 @@ namespace One.App.Android.Activities {
 				container.StartDrag( null, shadowBuilder, container, 0 );
 			};
 			
-			var d = Resources.GetDrawable( Resource.Drawable.CategoryIconShape );
+			var d = Resources.GetDrawable( Resource.Drawable.shape_background_category_icon );
 			// The lighting filter multiplies the shape's colours by the category's RGB and adds
 			// black, which tints the icon in the category colour.
 			d.SetColorFilter( new LightingColorFilter( (int)Color.Black, new Color( category.RedColor, category.GreenColor, category.BlueColor ) ) );

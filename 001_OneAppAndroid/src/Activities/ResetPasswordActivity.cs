@@ -29,17 +29,17 @@ namespace One.App.Android.Activities
         {
             base.OnCreate(bundle);
 
-            SetContentView(Resource.Layout.ResetPasswordActivity);
+            SetContentView(Resource.Layout.activity_reset_password);
 
             oneCmsApiService = ServiceLocator.Instance.OneCmsApiService;
 
-            email = FindViewById<EditText>(Resource.Id.email_edittext);
-            code = FindViewById<EditText>(Resource.Id.confirmation_code_edittext);
-            password = FindViewById<EditText>(Resource.Id.password_edittext);
-            password2 = FindViewById<EditText>(Resource.Id.password_edittext2);
+            email = FindViewById<EditText>(Resource.Id.email);
+            code = FindViewById<EditText>(Resource.Id.code);
+            password = FindViewById<EditText>(Resource.Id.password);
+            password2 = FindViewById<EditText>(Resource.Id.password2);
 
-            var sendButton = FindViewById<Button>(Resource.Id.send_button);
-            var cancelButton = FindViewById<Button>(Resource.Id.cancel_button);
+            var sendButton = FindViewById<Button>(Resource.Id.sendButton);
+            var cancelButton = FindViewById<Button>(Resource.Id.cancelButton);
 
             if (Intent.Extras != null && Intent.Extras.ContainsKey("emailAddress"))
             {
@@ -58,13 +58,13 @@ namespace One.App.Android.Activities
             // Only a rough format check: the address needs an '@' and a '.' anywhere in it.
             if (string.IsNullOrWhiteSpace(email.Text) || !email.Text.Contains("@") || !email.Text.Contains("."))
             {
-                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.registration_error_email));
+                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.error_email_address_invalid));
                 return;
             }
             
             if (string.IsNullOrWhiteSpace(code.Text))
             {
-                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.resetpassword_error_code));
+                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.error_code_empty));
                 return;
             }
 
@@ -72,13 +72,13 @@ namespace One.App.Android.Activities
             // the match test below covers the second.
             if (string.IsNullOrWhiteSpace(password.Text) || string.IsNullOrWhiteSpace(password2.Text) || password.Text.Length < 6)
             {
-                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.forgotpassword_error_password));
+                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.error_password_too_short));
                 return;
             }
 
             if (password.Text != password2.Text)
             {
-                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.registration_error_passwords));
+                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.error_passwords_do_not_match));
                 return;
             }
 
@@ -88,11 +88,11 @@ namespace One.App.Android.Activities
             // again.
             if (loginResponse == null)
             {
-                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.signinactivity_error_snackbar));
+                Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, GetString(Resource.String.error_code_invalid));
                 return;
             }
 
-            Utils.Utils.ShowAlert(this, InterfaceText.Titles.Success, GetString(Resource.String.resetpasswordactivity_ready_alert));
+            Utils.Utils.ShowAlert(this, InterfaceText.Titles.Success, GetString(Resource.String.success_password_changed));
 
             // Password reset succeeded. Save user ID and device token so the user won't have to login again.
             var preferences = Application.Context.GetSharedPreferences(ApplicationContext.PackageName, FileCreationMode.Private);

@@ -68,9 +68,9 @@ namespace One.App.Android.Activities
 
             this.ActionBar.SetDisplayHomeAsUpEnabled(true);
 
-            this.SetContentView(Resource.Layout.MainLayout);
+            this.SetContentView(Resource.Layout.activity_tweet_detail);
 
-            var viewPager = this.FindViewById<global::Android.Support.V4.View.ViewPager>(Resource.Id.pager);
+            var viewPager = this.FindViewById<global::Android.Support.V4.View.ViewPager>(Resource.Id.activity_tweet_detail_pager);
 
             // Blocks the UI thread until the lookup completes; a missing "TweetId" extra or a null
             // Extras bundle fails here before the null check.
@@ -112,7 +112,7 @@ namespace One.App.Android.Activities
             if (!shownHelpFlag)
             {
                 var intent = new global::Android.Content.Intent(this, typeof (HelpActivity));
-                intent.PutExtra("type", (int) HelpType.TweetDetail);
+                intent.PutExtra("type", (int) HelpActivity.Type.DetailsOnly);
 
                 this.StartActivity(intent);
 

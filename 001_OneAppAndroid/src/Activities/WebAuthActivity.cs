@@ -95,7 +95,7 @@ namespace One.App.Android.Activities
             base.OnCreate(bundle);
 
             ActionBar.SetDisplayHomeAsUpEnabled(true);
-            SetContentView(Resource.Layout.WebAuthActivity);
+            SetContentView(Resource.Layout.activity_web_auth);
 
             if (Intent.Extras != null && Intent.Extras.ContainsKey(IntentExtras.AuthType))
             {
@@ -106,11 +106,11 @@ namespace One.App.Android.Activities
             switch (AuthType)
             {
                 case AuthTypes.LinkedIn:
-                    Title = GetString(Resource.String.login_linkedin);
+                    Title = GetString(Resource.String.button_login_with_linkedin);
                     authUrl = Config.OneCmsAuthBaseUrl + "LinkedIn";
                     break;
                 case AuthTypes.Twitter:
-                    Title = GetString(Resource.String.login_twitter);
+                    Title = GetString(Resource.String.button_login_with_twitter);
                     authUrl = Config.OneCmsAuthBaseUrl + "Twitter";
                     break;
                 default:
@@ -118,7 +118,7 @@ namespace One.App.Android.Activities
                     throw new Java.Lang.Exception("Invalid authType");
             }
 
-            webView = FindViewById<WebView>(Resource.Id.webView);
+            webView = FindViewById<WebView>(Resource.Id.auth_webview);
             webViewClient = new OneWebViewClient();
             webViewClient.PageFinished += HandlePageFinished;
 

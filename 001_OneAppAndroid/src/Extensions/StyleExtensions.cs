@@ -1,4 +1,4 @@
-using One.App.Common.Style;
+using static One.App.Common.Style;
 
 namespace One.App.Android.Extensions
 {

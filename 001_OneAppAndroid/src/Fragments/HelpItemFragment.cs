@@ -46,32 +46,32 @@ namespace One.App.Android.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // The last two arguments ensure LayoutParams are inflated properly.
-            var rootView = (ViewGroup)inflater.Inflate(Resource.Layout.HelpItemFragment, container, false);
+            var rootView = (ViewGroup)inflater.Inflate(Resource.Layout.fragment_help_item, container, false);
 
             var imageView = rootView.FindViewById<ImageView>(Resource.Id.image);
             var textView = rootView.FindViewById<TextView>(Resource.Id.text);
 
-            var resourceId = Resource.Drawable.help_1;
-            var textResourceId = Resource.String.help_1;
+            var resourceId = Resource.Drawable.help_overview1;
+            var textResourceId = Resource.String.text_help_item_1;
 
             // Any number outside 1 to 4 falls back to the first help page.
             switch (itemNumber)
             {
                 case 1:
-                    resourceId = Resource.Drawable.help_2;
-                    textResourceId = Resource.String.help_2;
+                    resourceId = Resource.Drawable.help_overview2;
+                    textResourceId = Resource.String.text_help_item_2;
                     break;
                 case 2:
-                    resourceId = Resource.Drawable.help_3;
-                    textResourceId = Resource.String.help_3;
+                    resourceId = Resource.Drawable.help_overview3;
+                    textResourceId = Resource.String.text_help_item_3;
                     break;
                 case 3:
-                    resourceId = Resource.Drawable.help_detail_1;
-                    textResourceId = Resource.String.help_detail_1;
+                    resourceId = Resource.Drawable.help_detail1;
+                    textResourceId = Resource.String.text_help_item_4;
                     break;
                 case 4:
-                    resourceId = Resource.Drawable.help_detail_2;
-                    textResourceId = Resource.String.help_detail_2;
+                    resourceId = Resource.Drawable.help_detail2;
+                    textResourceId = Resource.String.text_help_item_5;
                     break;
             }
 

@@ -75,10 +75,10 @@ namespace One.App.Android.Fragments
 
         public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
         {
-            inflater.Inflate(Resource.Menu.menu_fragment_tweet_detail, menu);
+            inflater.Inflate(Resource.Menu.menu_tweet_detail, menu);
 
-            this.favoriteItem = menu.FindItem(Resource.Id.favorite);
-            this.unfavoriteItem = menu.FindItem(Resource.Id.unfavorite);
+            this.favoriteItem = menu.FindItem(Resource.Id.action_favorite);
+            this.unfavoriteItem = menu.FindItem(Resource.Id.action_unfavorite);
 
             // Exactly one of favourite and unfavourite is visible, matching the stored flag.
             if (this.tweet.IsFavorite)
@@ -92,8 +92,8 @@ namespace One.App.Android.Fragments
                 this.unfavoriteItem.SetVisible(false);
             }
 
-            this.originalArticleItem = menu.FindItem(Resource.Id.original_article);
-            this.readableArticleItem = menu.FindItem(Resource.Id.readable_article);
+            this.originalArticleItem = menu.FindItem(Resource.Id.action_show_original);
+            this.readableArticleItem = menu.FindItem(Resource.Id.action_show_readable);
 
             // Without a readable URL both article toggles stay hidden; otherwise the one shown
             // switches to the other view.
@@ -113,14 +113,14 @@ namespace One.App.Android.Fragments
                 this.readableArticleItem.SetVisible(false);
             }
 
-            var openLinkedUrlItem = menu.FindItem(Resource.Id.open_linked_url);
+            var openLinkedUrlItem = menu.FindItem(Resource.Id.action_open_link);
 
             if (string.IsNullOrWhiteSpace(this.tweet.LinkedUrl))
             {
                 openLinkedUrlItem.SetVisible(false);
             }
 
-            var shareItem = menu.FindItem(Resource.Id.menu_item_share);
+            var shareItem = menu.FindItem(Resource.Id.action_share);
             var shareActionProvider = new ShareActionProvider(this.Activity);
             // The share text is built once here, when the menu is created.
             shareActionProvider.SetShareIntent(this.CreateShareIntent());
@@ -130,7 +130,7 @@ namespace One.App.Android.Fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var view = (ViewGroup)inflater.Inflate(Resource.Layout.fragment_tweet_detail, container, false);
+            var view = (ViewGroup)inflater.Inflate(Resource.Layout.tweet_detail, container, false);
 
             // Blocks the UI thread until the tweet is read; a missing tweet pops this fragment and
             // returns the bare layout.
@@ -142,16 +142,16 @@ namespace One.App.Android.Fragments
                 return view;
             }
 
-            this.tweetHeader = view.FindViewById<View>(Resource.Id.tweet_header);
+            this.tweetHeader = view.FindViewById<View>(Resource.Id.tweet_detail_header);
 
-            var avatarImageView = view.FindViewById<ImageView>(Resource.Id.Avatar);
-            var contributorNameTextView = view.FindViewById<TextView>(Resource.Id.ContributorName);
-            var timeAgoTextView = view.FindViewById<TextView>(Resource.Id.TimeAgo);
+            var avatarImageView = view.FindViewById<ImageView>(Resource.Id.tweet_detail_contributor_photo);
+            var contributorNameTextView = view.FindViewById<TextView>(Resource.Id.tweet_detail_contributor_name);
+            var timeAgoTextView = view.FindViewById<TextView>(Resource.Id.tweet_detail_time);
 
             var categoryHeader = view.FindViewById<TextView>(Resource.Id.category_header);
             var categoryContainer = view.FindViewById(Resource.Id.category_header_container);
 
-            var statusTextView = view.FindViewById<TextView>(Resource.Id.Status);
+            var statusTextView = view.FindViewById<TextView>(Resource.Id.tweet_detail_status);
 
             UrlImageViewHelper.SetUrlDrawable(avatarImageView, this.tweet.Contributor.ImageUrl);
 
@@ -165,7 +165,7 @@ namespace One.App.Android.Fragments
             {
                 categoryHeader.SetText(tweet.Category.Name.ToUpperInvariant(), TextView.BufferType.Normal);
 
-                var categoryContainerBackground = this.Resources.GetDrawable(Resource.Drawable.bottom_header_background);
+                var categoryContainerBackground = this.Resources.GetDrawable(Resource.Drawable.shape_background_category);
                 // Multiplying by black zeroes the drawable's own colour and adding the category
                 // colour tints it fully with that colour.
                 categoryContainerBackground.SetColorFilter(new LightingColorFilter(Color.Black, new Color(tweet.Category.RedColor, tweet.Category.GreenColor, tweet.Category.BlueColor)));
@@ -174,7 +174,7 @@ namespace One.App.Android.Fragments
 
             this.webViewClient = new OneWebViewClient();
 
-            this.webview = view.FindViewById<WebView>(Resource.Id.WebView);
+            this.webview = view.FindViewById<WebView>(Resource.Id.tweet_detail_webview);
             this.webview.Settings.UseWideViewPort = true;
             this.webview.Settings.BuiltInZoomControls = true;
             this.webview.Settings.DisplayZoomControls = false;
@@ -216,7 +216,7 @@ namespace One.App.Android.Fragments
         {
             switch (item.ItemId)
             {
-                case Resource.Id.favorite:
+                case Resource.Id.action_favorite:
                     this.favoriteItem.SetVisible(false);
                     this.unfavoriteItem.SetVisible(true);
 
@@ -225,14 +225,14 @@ namespace One.App.Android.Fragments
                     this.tweetService.Value.MarkTweetAsFavoriteAsync(this.tweet).Wait();
 
                     return true;
-                case Resource.Id.unfavorite:
+                case Resource.Id.action_unfavorite:
                     this.favoriteItem.SetVisible(true);
                     this.unfavoriteItem.SetVisible(false);
 
                     this.tweetService.Value.UnmarkTweetAsFavoriteAsync(this.tweet).Wait();
 
                     return true;
-                case Resource.Id.original_article:
+                case Resource.Id.action_show_original:
                     this.isOriginalArticleShown = true;
 
                     this.originalArticleItem.SetVisible(false);
@@ -241,7 +241,7 @@ namespace One.App.Android.Fragments
                     this.OpenUrl(this.tweet.LinkedUrl);
 
                     return true;
-                case Resource.Id.readable_article:
+                case Resource.Id.action_show_readable:
                     this.isOriginalArticleShown = false;
 
                     this.readableArticleItem.SetVisible(false);
@@ -250,13 +250,13 @@ namespace One.App.Android.Fragments
                     this.OpenUrl(this.tweet.GetUrl());
 
                     return true;
-                case Resource.Id.open_linked_url:
+                case Resource.Id.action_open_link:
                     var openLinkIntent = new Intent(Intent.ActionView);
                     openLinkIntent.SetData(Net.Uri.Parse(this.tweet.LinkedUrl));
                     this.StartActivity(openLinkIntent);
 
                     return true;
-                case Resource.Id.open_in_browser:
+                case Resource.Id.action_open_tweet:
                     var openInBrowserIntent = new Intent(Intent.ActionView);
                     openInBrowserIntent.SetData(Net.Uri.Parse(string.Format(Config.TweetUrl, this.tweet.Contributor.TwitterUsername, this.tweet.TweetId)));
                     this.StartActivity(openInBrowserIntent);

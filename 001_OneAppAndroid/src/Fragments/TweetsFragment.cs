@@ -43,7 +43,7 @@ namespace One.App.Android.Fragments
         /// The filter is stored as its int value, and the category only when one is given, so
         /// OnCreate can restore both from Arguments.
         /// </summary>
-        public static TweetsFragment NewInstance(TweetService.Filter filter = TweetService.Filter.NoFilter, int? categoryId = null)
+        public static TweetsFragment NewInstance(TweetService.Filter filter = TweetService.Filter.All, int? categoryId = null)
         {
             var b = new Bundle();
             b.PutInt(FilterKey, (int) filter);
@@ -77,7 +77,7 @@ namespace One.App.Android.Fragments
             }
             else
             {
-                tweetsFilter = TweetService.Filter.NoFilter;
+                tweetsFilter = TweetService.Filter.All;
                 CategoryId = null;
             }
         }
@@ -86,7 +86,7 @@ namespace One.App.Android.Fragments
         {
             base.OnCreateOptionsMenu(menu, inflater);
 
-            inflater.Inflate(Resource.Menu.tweets, menu);
+            inflater.Inflate(Resource.Menu.menu_refresh, menu);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container,
@@ -95,20 +95,20 @@ namespace One.App.Android.Fragments
             base.OnCreateView(inflater, container, savedInstanceState);
             var view = inflater.Inflate(Resource.Layout.fragment_tweets, container, false);
 
-            swipeRefreshLayout = view.FindViewById<SwipeRefreshLayout>(Resource.Id.refresher);
+            swipeRefreshLayout = view.FindViewById<SwipeRefreshLayout>(Resource.Id.fragment_tweets);
             swipeRefreshLayout.SetOnRefreshListener(this);
-            swipeRefreshLayout.SetColorSchemeResources(Resource.Color.one_red, Resource.Color.one_red_dark,
-                Resource.Color.one_gray, Resource.Color.one_gray_dark);
+            swipeRefreshLayout.SetColorSchemeResources(Resource.Color.refresh_p0, Resource.Color.refresh_p1,
+                Resource.Color.refresh_p2, Resource.Color.refresh_p3);
 
             tweetsAdapter = new TweetsAdapter(Activity);
             tweetsAdapter.FavoriteClicked += HandleFavoriteClicked;
 
-            var grid = view.FindViewById<GridView>(Resource.Id.tweets);
+            var grid = view.FindViewById<GridView>(Resource.Id.fragment_tweets_gridview);
             grid.Adapter = tweetsAdapter;
             grid.ItemClick += HandleTweetClicked;
 
-            var filterLayout = view.FindViewById<LinearLayout>(Resource.Id.filter_layout);
-            if (tweetsFilter == TweetService.Filter.NoFilter)
+            var filterLayout = view.FindViewById<LinearLayout>(Resource.Id.fragment_tweets_filterbar);
+            if (tweetsFilter == TweetService.Filter.All)
             {
                 filterLayout.Visibility = ViewStates.Gone;
             }
@@ -116,9 +116,9 @@ namespace One.App.Android.Fragments
             {
                 filterLayout.Visibility = ViewStates.Visible;
 
-                var title = filterLayout.FindViewById<TextView>(Resource.Id.filter_title);
+                var title = filterLayout.FindViewById<TextView>(Resource.Id.fragment_tweets_filterbar_label);
 
-                var filterIcon = filterLayout.FindViewById<ImageView>(Resource.Id.filter_image);
+                var filterIcon = filterLayout.FindViewById<ImageView>(Resource.Id.fragment_tweets_filterbar_icon);
 
 
                 if (CategoryId != null)
@@ -171,10 +171,10 @@ namespace One.App.Android.Fragments
                 case TweetService.Filter.Featured:
                     await oneCmsApiService.Value.RefreshFeaturedAsync();
                     break;
-                // NoFilter and SubscribedCategoriesOnly both refresh the general post feed,
+                // All and Category both refresh the general post feed,
                 // narrowed to the single category when one is set.
-                case TweetService.Filter.NoFilter:
-                case TweetService.Filter.SubscribedCategoriesOnly:
+                case TweetService.Filter.All:
+                case TweetService.Filter.Category:
                     await oneCmsApiService.Value.RefreshTweetsAsync(CategoryId == null
                         ? null
                         : new List<int> {CategoryId.Value});
@@ -281,20 +281,19 @@ namespace One.App.Android.Fragments
             i.PutExtra("TweetId", tweet.TweetId);
 
             // The detail screen receives the list type it was opened from.
-            // SubscribedCategoriesOnly maps to AllSubscribed and NoFilter maps to AllTweets.
             switch (tweetsFilter)
             {
-                case TweetService.Filter.SubscribedCategoriesOnly:
-                    i.PutExtra("TweetDetailType", (int)TweetDetailActivity.TweetDetailType.AllSubscribed);
+                case TweetService.Filter.Category:
+                    i.PutExtra("TweetDetailType", (int)Common.TweetDetailType.Category);
                     break;
                 case TweetService.Filter.Favorites:
-                    i.PutExtra("TweetDetailType", (int) TweetDetailActivity.TweetDetailType.Favorites);
+                    i.PutExtra("TweetDetailType", (int) Common.TweetDetailType.Favorites);
                     break;
                 case TweetService.Filter.Featured:
-                    i.PutExtra("TweetDetailType", (int) TweetDetailActivity.TweetDetailType.Featured);
+                    i.PutExtra("TweetDetailType", (int) Common.TweetDetailType.Featured);
                     break;
-                case TweetService.Filter.NoFilter:
-                    i.PutExtra("TweetDetailType", (int)TweetDetailActivity.TweetDetailType.AllTweets);
+                case TweetService.Filter.All:
+                    i.PutExtra("TweetDetailType", (int)Common.TweetDetailType.All);
                     break;
             }
 
@@ -325,7 +324,7 @@ namespace One.App.Android.Fragments
                 case TweetService.Filter.Featured:
                     tweetList = await tweetService.Value.GetFeaturedTweetsAsync();
                     break;
-                case TweetService.Filter.SubscribedCategoriesOnly:
+                case TweetService.Filter.Category:
                     // Without a category this filter loads nothing, so the grid stays as it was
                     // and fromInit can then trigger a refresh.
                     if (CategoryId != null)

@@ -9,6 +9,8 @@ namespace One.App.Android.Notifications
     /// Turns incoming push messages into a notification that opens a tweet, or the main screen when
     /// no tweet ID is given.
     /// </summary>
+    [BroadcastReceiver]
+    [IntentFilter(new[] { "com.google.android.c2dm.intent.RECEIVE" })]
     class GcmBroadcastReceiver : BroadcastReceiver
     {
         const int NotificationId = 1;
@@ -41,12 +43,12 @@ namespace One.App.Android.Notifications
             {
                 notificationIntent = new Intent(context, typeof (TweetDetailActivity));
                 notificationIntent.PutExtra(IntentExtras.TweetId, tweetId);
-                notificationIntent.PutExtra(IntentExtras.TweetDetailType, (int) TweetDetailActivity.TweetDetailType.Notification);
+                notificationIntent.PutExtra(IntentExtras.TweetDetailType, (int) Common.TweetDetailType.All);
             }
 
             var builder = new Notification.Builder(context)
-                .SetSmallIcon(Resource.Drawable.notification)
-                .SetLargeIcon(BitmapFactory.DecodeResource(context.Resources, Resource.Drawable.icon))
+                .SetSmallIcon(Resource.Drawable.ic_message_white_18dp)
+                .SetLargeIcon(BitmapFactory.DecodeResource(context.Resources, Resource.Drawable.Icon))
                 .SetContentTitle("BRASAFEN One")
                 .SetStyle(new Notification.BigTextStyle().BigText(alert))
                 .SetContentText(alert)

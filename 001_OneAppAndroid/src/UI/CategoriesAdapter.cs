@@ -20,7 +20,7 @@ namespace One.App.Android.UI
             if (convertView == null)
             {
                 var inflater = (LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService);
-                convertView = inflater.Inflate(Resource.Layout.ListViewItemCategory, parent, false);
+                convertView = inflater.Inflate(Resource.Layout.category_view, parent, false);
                 holder = new ViewHolder
                 {
                     CategoryIcon = convertView.FindViewById<View>(Resource.Id.icon),
@@ -34,7 +34,7 @@ namespace One.App.Android.UI
             }
 
             var category = Items[position];
-            var drawable = Context.Resources.GetDrawable(Resource.Drawable.category_circle);
+            var drawable = Context.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon);
             // Multiplying by black zeroes the drawable's own RGB, and adding the category colour
             // replaces it while alpha is kept. A grey pixel (200,200,200) becomes exactly the
             // category's (R,G,B).

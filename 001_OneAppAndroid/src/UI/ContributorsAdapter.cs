@@ -21,12 +21,12 @@ namespace One.App.Android.UI
                 // Rows are inflated only when there is none to recycle. A recycled row already
                 // carries its holder in Tag.
                 var inflater = (LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService);
-                convertView = inflater.Inflate(Resource.Layout.ListViewItemContributor, parent, false);
+                convertView = inflater.Inflate(Resource.Layout.contributor_cell, parent, false);
                 holder = new ViewHolder
                 {
-                    PhotoView = convertView.FindViewById<ImageView>(Resource.Id.photo),
+                    PhotoView = convertView.FindViewById<ImageView>(Resource.Id.contributor_cell_photo),
                     NameView = convertView.FindViewById<TextView>(Resource.Id.name),
-                    FunctionView = convertView.FindViewById<TextView>(Resource.Id.function)
+                    FunctionView = convertView.FindViewById<TextView>(Resource.Id.contributor_cell_function)
                 };
                 convertView.Tag = holder;
             }
@@ -40,7 +40,7 @@ namespace One.App.Android.UI
             holder.FunctionView.Text = contributor.Position;
             // Set on every bind, recycled rows included, so the row shows this contributor's
             // photo. The placeholder shows while the image loads.
-            UrlImageViewHelper.SetUrlDrawable(holder.PhotoView, contributor.ImageUrl, Resource.Drawable.contributor_placeholder);
+            UrlImageViewHelper.SetUrlDrawable(holder.PhotoView, contributor.ImageUrl, Resource.Drawable.thumb_placeholder);
 
             return convertView;
         }

@@ -12,7 +12,7 @@ namespace One.App.Android.UI
     {
         private readonly List<string> tweetIds;
 
-        public TweetDetailPagerAdapter(FragmentManager fm, Tweet initialTweet, TweetDetailType tweetDetailType = TweetDetailType.Default)
+        public TweetDetailPagerAdapter(FragmentManager fm, Tweet initialTweet, TweetDetailType tweetDetailType = TweetDetailType.All)
             : base(fm)
         {
             // Blocks on both lookups through Result, so construction waits until both id lists

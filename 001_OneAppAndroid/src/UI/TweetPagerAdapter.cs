@@ -23,9 +23,9 @@ namespace One.App.Android.UI
         {
             get
             {
-                // Favorites and Myfeed have one page and never read categories, which may then be
+                // Favorites and Featured have one page and never read categories, which may then be
                 // null. Otherwise page 0 is All, plus one page per category.
-                return filter == TweetService.Filter.Favorites || filter == TweetService.Filter.Myfeed ? 1 : 1 + categories.Count;
+                return filter == TweetService.Filter.Favorites || filter == TweetService.Filter.Featured ? 1 : 1 + categories.Count;
             }
         }
 
@@ -35,8 +35,8 @@ namespace One.App.Android.UI
             {
                 case TweetService.Filter.Favorites:
                     return TweetsFragment.NewInstance(TweetService.Filter.Favorites);
-                case TweetService.Filter.Myfeed:
-                    return TweetsFragment.NewInstance(TweetService.Filter.Myfeed);
+                case TweetService.Filter.Featured:
+                    return TweetsFragment.NewInstance(TweetService.Filter.Featured);
                 default:
                     if (position == 0)
                     {

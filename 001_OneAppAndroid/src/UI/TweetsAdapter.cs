@@ -66,39 +66,39 @@ namespace One.App.Android.UI
             if (convertView == null)
             {
                 var inflater = (LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService);
-                convertView = inflater.Inflate(Resource.Layout.ListViewItemTweet, parent, false);
+                convertView = inflater.Inflate(Resource.Layout.tweet_cell, parent, false);
                 // The stub is inflated once per row. ListView only hands back a convertView of the
                 // same view type, so a recycled row already has the right body.
-                var viewStub = convertView.FindViewById<ViewStub>(Resource.Id.body);
+                var viewStub = convertView.FindViewById<ViewStub>(Resource.Id.tweet_cell_stub);
                 switch (GetItemViewType(position))
                 {
                     case TweetCellTypeTitleAndBackground:
-                        viewStub.LayoutResource = Resource.Layout.ListViewItemTweetTitleAndBackground;
+                        viewStub.LayoutResource = Resource.Layout.tweet_cell_type_title_and_background;
                         break;
                     case TweetCellTypeTitleOnly:
-                        viewStub.LayoutResource = Resource.Layout.ListViewItemTweetTitleOnly;
+                        viewStub.LayoutResource = Resource.Layout.tweet_cell_type_title_only;
                         break;
                     case TweetCellTypeNoTitle:
-                        viewStub.LayoutResource = Resource.Layout.ListViewItemTweetNoTitle;
+                        viewStub.LayoutResource = Resource.Layout.tweet_cell_type_no_title;
                         break;
                 }
                 viewStub.Inflate();
 
                 holder = new ViewHolder
                 {
-                    Background = convertView.FindViewById<ImageView>(Resource.Id.background),
-                    Gradient = convertView.FindViewById<View>(Resource.Id.gradient),
-                    Category = convertView.FindViewById<TextView>(Resource.Id.category),
-                    CategoryType = convertView.FindViewById<TextView>(Resource.Id.categoryType),
+                    Background = convertView.FindViewById<ImageView>(Resource.Id.tweet_cell_background),
+                    Gradient = convertView.FindViewById<View>(Resource.Id.tweet_cell_gradient),
+                    Category = convertView.FindViewById<TextView>(Resource.Id.tweet_cell_category),
+                    CategoryType = convertView.FindViewById<TextView>(Resource.Id.tweet_cell_category_type),
                     CategoryIcon = convertView.FindViewById<View>(Resource.Id.icon),
                     Title = convertView.FindViewById<TextView>(Resource.Id.title),
-                    Domain = convertView.FindViewById<TextView>(Resource.Id.domain),
-                    Status = convertView.FindViewById<TextView>(Resource.Id.status),
-                    Favorite = convertView.FindViewById<ImageView>(Resource.Id.favorite),
-                    Contributor = convertView.FindViewById<View>(Resource.Id.contributor),
+                    Domain = convertView.FindViewById<TextView>(Resource.Id.tweet_cell_domain),
+                    Status = convertView.FindViewById<TextView>(Resource.Id.tweet_cell_status),
+                    Favorite = convertView.FindViewById<ImageView>(Resource.Id.tweet_cell_favorite),
+                    Contributor = convertView.FindViewById<View>(Resource.Id.tweet_cell_contributor),
                     ContributorPhoto = convertView.FindViewById<ImageView>(Resource.Id.contributorPhoto),
-                    ContributorName = convertView.FindViewById<TextView>(Resource.Id.contributorName),
-                    Time = convertView.FindViewById<TextView>(Resource.Id.time),
+                    ContributorName = convertView.FindViewById<TextView>(Resource.Id.tweet_cell_contributor_name),
+                    Time = convertView.FindViewById<TextView>(Resource.Id.tweet_cell_time),
                 };
                 convertView.Tag = holder;
                 // Handlers are attached only once, at creation. They read the view's Tag at click
@@ -123,7 +123,7 @@ namespace One.App.Android.UI
                 holder.CategoryType.Visibility = ViewStates.Gone;
             }
 
-            var drawable = Context.Resources.GetDrawable(Resource.Drawable.category_circle);
+            var drawable = Context.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon);
             drawable.SetColorFilter(new LightingColorFilter(Color.Black, new Color(tweet.Category.RedColor, tweet.Category.GreenColor, tweet.Category.BlueColor)));
             holder.CategoryIcon.SetBackgroundDrawable(drawable);
 
@@ -142,7 +142,7 @@ namespace One.App.Android.UI
                 holder.Domain.SetText(tweet.LinkedDomain, TextView.BufferType.Normal);
             }
             holder.Status.SetText(Utils.Utils.GetStyledTwitterStatus(tweet.Status), TextView.BufferType.Normal);
-            UrlImageViewHelper.SetUrlDrawable(holder.ContributorPhoto, tweet.Contributor.ImageUrl, Resource.Drawable.contributor_placeholder);
+            UrlImageViewHelper.SetUrlDrawable(holder.ContributorPhoto, tweet.Contributor.ImageUrl, Resource.Drawable.thumb_placeholder);
             holder.ContributorName.SetText(tweet.Contributor.Name, TextView.BufferType.Normal);
             // Read back by HandleContributorClicked when the row is tapped.
             holder.Contributor.Tag = tweet.ContributorId;

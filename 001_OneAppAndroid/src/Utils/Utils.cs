@@ -34,7 +34,7 @@ namespace One.App.Android.Utils
             return Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr1 ? View.GenerateViewId() : nextViewId++;
         }
 
-        public static SpannableString GetStyledTwitterStatus(string status)
+        public static SpannableString GetStyledTwitterStatus(this string status)
         {
             status = Regex.Replace(status, @"http[s]?://t.co/\w+", string.Empty);
             status = WebUtility.HtmlDecode(status);

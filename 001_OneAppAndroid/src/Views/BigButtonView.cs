@@ -5,7 +5,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using One.App.Android.Extensions;
-using One.App.Common.Style;
+using static One.App.Common.Style;
 
 namespace One.App.Android.Views
 {

@@ -19,7 +19,7 @@ namespace One.App.Android.Views
             // subscriber, which receives the Dialog as sender.
             Cancelable = false;
             Dialog.SetTitle(InterfaceText.Titles.FirstRun);
-            var view = inflater.Inflate(Resource.Layout.FirstRunDialog, container, false);
+            var view = inflater.Inflate(Resource.Layout.first_run, container, false);
             var messageView = view.FindViewById<TextView>(Resource.Id.message);
             messageView.SetText(Html.FromHtml(GetFirstRunText()), TextView.BufferType.Normal);
             messageView.MovementMethod = LinkMovementMethod.Instance;
