@@ -164,8 +164,6 @@ namespace One.App.Android.Activities
             intent.PutExtra(IntentExtras.TweetDetailType, (int) TweetDetailType.Contributor);
 
             StartActivity(intent);
-
-            TrackEvent("navigate_to_twitter_profile", "button_press", "ui_action");
         }
 
         void HandleTwitterButtonClicked(object sender, EventArgs eventArgs)
@@ -175,6 +173,8 @@ namespace One.App.Android.Activities
             intent.SetData(Uri.Parse(String.Format(Config.TwitterUserUrl, Uri.Encode(contributor.TwitterUsername))));
 
             StartActivity(Intent.CreateChooser(intent, string.Format("Open het Twitter-profiel van {0}", contributor.Name)));
+
+            TrackEvent("navigate_to_twitter_profile", "button_press", "ui_action");
         }
     }
 }

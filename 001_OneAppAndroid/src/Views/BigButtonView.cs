@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Widget;
 using One.App.Android.Extensions;
 using static One.App.Common.Style;
+using Color = Android.Graphics.Color;
 
 namespace One.App.Android.Views
 {
