@@ -39,6 +39,8 @@ namespace SQLite.Net
             storeDateTimeAsTicks = connectionString.StoreDateTimeAsTicks;
             connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = connectionString.DatabasePath, Pooling = false }.ToString());
             connection.Open();
+            // The app's SQL writes string literals in double quotes, as the SQLite of phones accepts.
+            SQLitePCL.raw.sqlite3_db_config(connection.Handle, 1013, 1, out int _);
         }
 
         internal int CreateTable(Type type)
