@@ -37,7 +37,7 @@ namespace OneCmsServer
             Map(app, store);
             app.StartAsync().GetAwaiter().GetResult();
             var handle = new CmsServerHandle(app, store, app.Urls.First().TrimEnd('/') + "/");
-            store.Print("CMS stand-in data file: " + store.Path);
+            store.Print("CMS stand-in data file: " + store.Path + " (edit it to change tweets; delete it to start again from seed.json)");
             return handle;
         }
 
