@@ -220,7 +220,7 @@ namespace Android.Runtime
             if (activity.IsFinishing)
             {
                 Remove(activity);
-                if (prev != null && Top == prev)
+                if (prev != null && Top == prev && !prev.IsFinishing)
                 {
                     prev.PerformResume();
                 }
@@ -256,7 +256,7 @@ namespace Android.Runtime
 
                 Stack.Remove(activity);
                 activity.ResultTo?.AddResult(activity);
-                if (wasTop && Top != null)
+                if (wasTop && Top != null && !Top.IsFinishing)
                 {
                     Top.PerformStartAndResume(true);
                 }

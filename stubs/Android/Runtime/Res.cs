@@ -33,7 +33,7 @@ namespace Android.Runtime
             values.Clear();
             arrays.Clear();
             files.Clear();
-            foreach (var nested in resource?.GetNestedTypes() ?? Type.EmptyTypes)
+            foreach (var nested in (resource?.GetNestedTypes() ?? Type.EmptyTypes).Where(t => t.Name != "Styleable"))
             {
                 var kind = KindOf(nested.Name);
                 foreach (var field in nested.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
@@ -75,7 +75,7 @@ namespace Android.Runtime
             }
         }
 
-        internal static string Name(int id) => names.TryGetValue(id, out var n) ? n.Name : null;
+        internal static string Name(int id) => id != 0 && names.TryGetValue(id, out var n) ? n.Name : null;
 
         internal static string Kind(int id) => names.TryGetValue(id, out var n) ? n.Kind : null;
 

@@ -118,23 +118,22 @@ namespace Android.Widget
             return Text.Split('\n').Sum(l => 1 + System.Math.Max(0, l.Length - 1) / perLine) * 40;
         }
 
-        internal override string Describe()
+        internal override string Describe() => "\"" + ShownText() + "\"" + (Text.Length == 0 && !string.IsNullOrEmpty(Hint) ? " hint=\"" + Hint + "\"" : string.Empty);
+
+        // The text as the screen shows it: styled spans in «», links as [text](url).
+        internal string ShownText()
         {
-            var shown = IsPassword ? new string('•', Text.Length) : Text;
-            var result = "\"" + shown.Replace("\n", "\\n") + "\"";
-            if (Text.Length == 0 && !string.IsNullOrEmpty(Hint))
+            var shown = IsPassword ? new string('*', Text.Length) : Text;
+            if (text is SpannableString spanned && !IsPassword)
             {
-                result += " hint=\"" + Hint + "\"";
+                foreach (var (span, start, end) in spanned.Spans.Where(s => s.End > s.Start).GroupBy(s => s.Start).Select(g => g.OrderBy(s => s.Span is Text.Style.URLSpan ? 0 : 1).First()).OrderByDescending(s => s.Start))
+                {
+                    var part = shown.Substring(start, end - start);
+                    shown = shown.Substring(0, start) + (span is Text.Style.URLSpan link ? "[" + part + "](" + link.URL + ")" : "«" + part + "»") + shown.Substring(end);
+                }
             }
 
-            if (text is SpannableString spanned)
-            {
-                var styled = spanned.Spans.Where(s => !(s.Span is Text.Style.URLSpan)).Select(s => Text.Substring(s.Start, s.End - s.Start)).Distinct().ToList();
-                var links = spanned.Spans.Where(s => s.Span is Text.Style.URLSpan).Select(s => Text.Substring(s.Start, s.End - s.Start) + "->" + ((Text.Style.URLSpan)s.Span).URL).ToList();
-                result += (styled.Count > 0 ? " styled: " + string.Join(", ", styled) : string.Empty) + (links.Count > 0 ? " links: " + string.Join(", ", links) : string.Empty);
-            }
-
-            return result;
+            return shown.Replace("\n", "\\n");
         }
     }
 
