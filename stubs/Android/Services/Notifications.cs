@@ -1,0 +1,176 @@
+// Stand-in for Android notifications (Android.App.Notification with its Builder and BigTextStyle, NotificationManager, PendingIntent): a list the device shows and opens.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Graphics;
+
+namespace Android.App
+{
+    public class Notification : Java.Lang.Object
+    {
+        public int Icon { get; private set; }
+        public Bitmap LargeIcon { get; private set; }
+        public string Title { get; private set; }
+        public string Text { get; private set; }
+        public string BigText { get; private set; }
+        public PendingIntent ContentIntent { get; private set; }
+        public bool AutoCancel { get; private set; }
+
+        public override string ToString()
+        {
+            return Title + ": " + (BigText ?? Text);
+        }
+
+        public class Style : Java.Lang.Object
+        {
+        }
+
+        public class BigTextStyle : Style
+        {
+            internal string Text { get; private set; }
+
+            public BigTextStyle BigText(string text)
+            {
+                Text = text;
+                return this;
+            }
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            private readonly Notification notification = new Notification();
+
+            public Builder(Context context)
+            {
+            }
+
+            public Builder SetSmallIcon(int icon)
+            {
+                notification.Icon = icon;
+                return this;
+            }
+
+            public Builder SetLargeIcon(Bitmap icon)
+            {
+                notification.LargeIcon = icon;
+                return this;
+            }
+
+            public Builder SetContentTitle(string title)
+            {
+                notification.Title = title;
+                return this;
+            }
+
+            public Builder SetContentText(string text)
+            {
+                notification.Text = text;
+                return this;
+            }
+
+            public Builder SetStyle(Style style)
+            {
+                notification.BigText = (style as BigTextStyle)?.Text;
+                return this;
+            }
+
+            public Builder SetContentIntent(PendingIntent intent)
+            {
+                notification.ContentIntent = intent;
+                return this;
+            }
+
+            public Builder SetAutoCancel(bool autoCancel)
+            {
+                notification.AutoCancel = autoCancel;
+                return this;
+            }
+
+            public Notification Build()
+            {
+                if (notification.Icon == 0)
+                {
+                    throw new ArgumentException("Invalid notification (no valid small icon)");
+                }
+                return (Notification)notification.MemberwiseClone();
+            }
+        }
+    }
+
+    /// <summary>The shade: posted notifications by id, newest first; the device lists them and opens one.</summary>
+    public class NotificationManager : Java.Lang.Object
+    {
+        private readonly List<KeyValuePair<int, Notification>> posted = new List<KeyValuePair<int, Notification>>();
+
+        public IList<Notification> Notifications
+        {
+            get
+            {
+                lock (posted)
+                {
+                    return posted.Select(p => p.Value).ToList();
+                }
+            }
+        }
+
+        public void Notify(int id, Notification notification)
+        {
+            lock (posted)
+            {
+                posted.RemoveAll(p => p.Key == id);
+                posted.Insert(0, new KeyValuePair<int, Notification>(id, notification));
+            }
+        }
+
+        private void Cancel(int id)
+        {
+            lock (posted)
+            {
+                posted.RemoveAll(p => p.Key == id);
+            }
+        }
+
+        /// <summary>The device's `notification N` (1 = newest): sends its content intent; auto-cancel removes it.</summary>
+        public bool Open(int number)
+        {
+            KeyValuePair<int, Notification> entry;
+            lock (posted)
+            {
+                if (number < 1 || number > posted.Count)
+                {
+                    return false;
+                }
+                entry = posted[number - 1];
+            }
+            if (entry.Value.AutoCancel)
+            {
+                Cancel(entry.Key);
+            }
+            entry.Value.ContentIntent?.Send();
+            return true;
+        }
+    }
+
+    public class PendingIntent : Java.Lang.Object
+    {
+        private readonly Context context;
+        private readonly Intent intent;
+
+        private PendingIntent(Context context, Intent intent)
+        {
+            this.context = context;
+            this.intent = intent;
+        }
+
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, int flags)
+        {
+            return new PendingIntent(context, intent);
+        }
+
+        public void Send()
+        {
+            context.StartActivity(intent);
+        }
+    }
+}
