@@ -95,19 +95,18 @@ namespace Android.Gms.Analytics
             screenName = name;
         }
 
-        /// <summary>Prints the hit as the device shows it: "tracked: screen=NAME" or "tracked: event CATEGORY/ACTION/LABEL (screen=NAME)".</summary>
+        /// <summary>Prints the hit as the device shows it: "tracked: screen=NAME" or "tracked: event CATEGORY/ACTION/LABEL".</summary>
         public void Send(IDictionary<string, string> hit)
         {
-            string type;
+            string type, label;
             hit.TryGetValue("&t", out type);
-            var screen = screenName == null ? string.Empty : "screen=" + screenName;
             if (type == "event")
             {
-                DeviceHooks.Print(string.Format("tracked: event {0}/{1}/{2}{3}", hit["&ec"], hit["&ea"], hit.TryGetValue("&el", out var label) ? label : string.Empty, screen.Length > 0 ? " (" + screen + ")" : string.Empty));
+                DeviceHooks.Print(string.Format("tracked: event {0}/{1}/{2}", hit["&ec"], hit["&ea"], hit.TryGetValue("&el", out label) ? label : string.Empty));
             }
             else
             {
-                DeviceHooks.Print(string.Format("tracked: {0} {1}", type, screen).TrimEnd());
+                DeviceHooks.Print(string.Format("tracked: {0}={1}", type == "screenview" ? "screen" : type, screenName));
             }
         }
     }
