@@ -115,7 +115,7 @@ namespace AndroidDevice
         private string Act(Action action)
         {
             string problem = null;
-            Platform.Loop.Send(_ =>
+            var answered = Platform.Loop.Send(() =>
             {
                 try
                 {
@@ -136,10 +136,14 @@ namespace AndroidDevice
                 {
                     Platform.Crash(e);
                 }
-            }, null);
-            var idle = Platform.Loop.WaitIdle(Quiet, Timeout);
+            }, Timeout);
+            var idle = answered && Platform.Loop.WaitIdle(Quiet, Timeout);
             string screen = null;
-            Platform.Loop.Send(_ => screen = Screen.Render(), null);
+            if (!answered || !Platform.Loop.Send(() => screen = Screen.Render(), Timeout))
+            {
+                return "== (the app is not responding: its UI thread is blocked)\n";
+            }
+
             var sb = new StringBuilder();
             if (problem != null)
             {
@@ -232,6 +236,11 @@ namespace AndroidDevice
             }
 
             var shown = Screen.Visible(roots).ToList();
+            if (shown.Count == 0 && Platform.Windows.Any(Screen.IsOnTop))
+            {
+                throw new DeviceException("a dialog covers the screen: answer it (dialog BUTTON) or close it (back)");
+            }
+
             var found = shown.Where(v => Res.Name(v.Id) == id).ToList();
             if (found.Count == 0 && byText)
             {
@@ -277,7 +286,8 @@ namespace AndroidDevice
             var menu = activity.OptionsMenu ?? throw new DeviceException("this screen has no options menu");
             if (id == null)
             {
-                Platform.Print("menu: " + string.Join(" · ", menu.Items.Where(i => i.IsVisible).Select(i => i.Describe())));
+                var items = menu.Items.Where(i => i.IsVisible).Select(i => i.Describe()).ToList();
+                Platform.Print("menu: " + (items.Count == 0 ? "(no items)" : string.Join(" · ", items)));
                 return;
             }
 
@@ -355,9 +365,26 @@ namespace AndroidDevice
         {
             var roots = Screen.Roots();
             var list = Find<ViewGroup>(roots, listId);
-            var row = Screen.Visible(roots).OfType<TextView>().Where(t => string.Equals(t.Text, rowText, StringComparison.OrdinalIgnoreCase))
-                .Select(t => Screen.Visible(new[] { RowOf(t) }).FirstOrDefault(v => v.HasTouchHandler)).FirstOrDefault(h => h != null)
-                ?? throw new DeviceException("no row " + rowText + " with a drag handle");
+            var label = Screen.Visible(roots).OfType<TextView>().FirstOrDefault(t => string.Equals(t.Text, rowText, StringComparison.OrdinalIgnoreCase))
+                ?? throw new DeviceException("no row " + rowText + " on the screen");
+            var handles = Screen.Visible(roots).Where(v => v.HasTouchHandler).ToList();
+            View row = null;
+            for (View a = label; a != null && row == null; a = a.Parent)
+            {
+                var inRow = handles.Where(h => Within(h, a)).ToList();
+                if (inRow.Count > 1)
+                {
+                    break;
+                }
+
+                row = inRow.FirstOrDefault();
+            }
+
+            if (row == null)
+            {
+                throw new DeviceException("the row " + rowText + " has no drag handle");
+            }
+
             DragState.Current = null;
             row.DispatchTouch(MotionEvent.Obtain(0, 0, MotionEventActions.Down, row.Width / 2f, row.Height / 2f, 0));
             var drag = DragState.Current ?? throw new DeviceException("the row did not start a drag");
@@ -368,15 +395,7 @@ namespace AndroidDevice
             listeners.ForEach(v => v.DispatchDrag(new DragEvent(DragAction.Ended, 0, 0, drag.LocalState)));
             DragState.Current = null;
 
-            View RowOf(View v)
-            {
-                while (v.Parent != null && v.Parent != list)
-                {
-                    v = v.Parent;
-                }
-
-                return v;
-            }
+            bool Within(View v, View ancestor) => v != null && (v == ancestor || Within(v.Parent, ancestor));
         }
 
         private static void Swipe(View view, int dy)

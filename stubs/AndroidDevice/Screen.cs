@@ -184,6 +184,11 @@ namespace AndroidDevice
                 parts.Add("[selected]");
             }
 
+            if (view.TranslationY != 0 && id != null)
+            {
+                parts.Add("[moved " + (int)view.TranslationY + " px]");
+            }
+
             if (!view.Enabled)
             {
                 parts.Add("[disabled]");

@@ -306,22 +306,16 @@ namespace Android.Runtime
         // Lays out the top activity and its windows, as a frame would after each message.
         internal static void AfterMessage()
         {
-            if (!LayoutDirty)
+            for (var pass = 0; pass < 3 && LayoutDirty; pass++)
             {
-                return;
-            }
-
-            LayoutDirty = false;
-            var metrics = Android.Content.Res.Resources.System.DisplayMetrics;
-            var top = Top;
-            if (top?.Decor != null)
-            {
-                top.Decor.MeasureAndLayout(metrics.WidthPixels, metrics.HeightPixels - (int)(80 * metrics.Density));
-            }
-
-            foreach (var dialog in Windows.OfType<Dialog>().Where(d => ((IShownWindow)d).Owner == top))
-            {
-                dialog.Content?.MeasureAndLayout(metrics.WidthPixels, metrics.HeightPixels);
+                LayoutDirty = false;
+                var metrics = Android.Content.Res.Resources.System.DisplayMetrics;
+                var top = Top;
+                top?.Decor.MeasureAndLayout(metrics.WidthPixels, metrics.HeightPixels - (int)(80 * metrics.Density));
+                foreach (var dialog in Windows.OfType<Dialog>().Where(d => ((IShownWindow)d).Owner == top).ToList())
+                {
+                    dialog.Content.MeasureAndLayout(metrics.WidthPixels, metrics.HeightPixels);
+                }
             }
         }
     }
@@ -390,6 +384,30 @@ namespace Android.Runtime
                 }, null);
                 done.Wait();
             }
+        }
+
+        // Runs the action on the UI thread; false when it does not get to it within the timeout.
+        public bool Send(Action action, TimeSpan timeout)
+        {
+            if (OnThread)
+            {
+                action();
+                return true;
+            }
+
+            var done = new ManualResetEventSlim();
+            Post(_ =>
+            {
+                try
+                {
+                    action();
+                }
+                finally
+                {
+                    done.Set();
+                }
+            }, null);
+            return done.Wait(timeout);
         }
 
         public override SynchronizationContext CreateCopy() => this;

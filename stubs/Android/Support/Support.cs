@@ -86,7 +86,7 @@ namespace Android.Support.V4.View
                 if (adapter != null)
                 {
                     adapter.Pager = this;
-                    Populate();
+                    PopulateOrWait();
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace Android.Support.V4.View
 
             ClearPage();
             current = item;
-            Populate();
+            PopulateOrWait();
             foreach (var listener in listeners.ToList())
             {
                 listener.OnPageSelected(item);
@@ -134,11 +134,39 @@ namespace Android.Support.V4.View
 
         public void AddOnPageChangeListener(IOnPageChangeListener listener) => listeners.Add(listener);
 
+        internal override string Describe() => adapter == null ? null : "page " + current + "/" + adapter.Count;
+
         internal void Repopulate()
         {
             ClearPage();
             current = Math.Max(0, Math.Min(current, adapter.Count - 1));
             Populate();
+        }
+
+        // Before its first layout the pager only notes the page, as Android's does; the page is made when it is measured.
+        private void PopulateOrWait()
+        {
+            if (laidOut)
+            {
+                Populate();
+            }
+            else
+            {
+                RequestLayout();
+            }
+        }
+
+        private bool laidOut;
+
+        protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            laidOut = true;
+            if (page == null && adapter != null)
+            {
+                Populate();
+            }
+
+            base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
         }
 
         private void Populate()
