@@ -166,7 +166,7 @@ namespace Android.Runtime
                 e = e.InnerException;
             }
 
-            var frames = (e.StackTrace ?? string.Empty).Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).Take(8);
+            var frames = (e.StackTrace ?? string.Empty).Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("at System.")).Take(8);
             Print("FATAL EXCEPTION: main " + e.GetType().FullName + ": " + e.Message + "\n    " + string.Join("\n    ", frames));
             Print("the app has stopped");
             Crashed = true;

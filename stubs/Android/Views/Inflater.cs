@@ -22,6 +22,7 @@ namespace Android.Views
     public class LayoutInflater : Java.Lang.Object
     {
         private static Dictionary<string, Type> viewTypes;
+        private static System.Reflection.Assembly viewTypesOf;
 
         protected LayoutInflater(Context context)
         {
@@ -134,8 +135,9 @@ namespace Android.Views
         // Bare names are platform widgets; full names are Java or C# class names, matched without case.
         private static Type FindViewType(string tag)
         {
-            if (viewTypes == null || !viewTypes.Values.Any(t => t.Assembly == Platform.AppAssembly))
+            if (viewTypes == null || viewTypesOf != Platform.AppAssembly)
             {
+                viewTypesOf = Platform.AppAssembly;
                 viewTypes = new Dictionary<string, Type>();
                 foreach (var t in typeof(View).Assembly.GetTypes().Concat(Platform.AppAssembly?.GetTypes() ?? Type.EmptyTypes).Where(t => typeof(View).IsAssignableFrom(t)))
                 {
