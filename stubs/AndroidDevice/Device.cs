@@ -170,7 +170,8 @@ namespace AndroidDevice
             switch (verb)
             {
                 case "tap":
-                    return () => Tap(Find(Screen.Roots(), args.ElementAtOrDefault(0), args.Count > 1 ? Number(args[1]) : 0, true));
+                    var numbered = args.Count > 1 && int.TryParse(args.Last(), out _);
+                    return () => Tap(Find(Screen.Roots(), numbered ? Unquote(string.Join(" ", args.Take(args.Count - 1))) : Unquote(rest), numbered ? Number(args.Last()) : 0, true));
                 case "type":
                     return () => Find<EditText>(Screen.Roots(), args.ElementAtOrDefault(0)).Text = Unquote(rest.Substring(Math.Min(rest.Length, (args.ElementAtOrDefault(0) ?? string.Empty).Length)).Trim());
                 case "check":

@@ -45,8 +45,6 @@ namespace Android.App
 
         internal DecorView Content { get; }
 
-        internal bool IsCancelable => cancelable;
-
         Activity IShownWindow.Owner => owner;
 
         public void SetTitle(string title) => TitleText = title;
@@ -303,8 +301,6 @@ namespace Android.Widget
         public MenuInflater MenuInflater => new MenuInflater(context);
 
         Activity IShownWindow.Owner => owner;
-
-        internal View Anchor => anchor;
 
         public void Inflate(int menuRes) => MenuInflater.Inflate(menuRes, Menu);
 

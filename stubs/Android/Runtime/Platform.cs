@@ -150,14 +150,6 @@ namespace Android.Runtime
             }
         }
 
-        internal static void CheckThread()
-        {
-            if (Loop != null && !Loop.OnThread)
-            {
-                throw new CalledFromWrongThreadException();
-            }
-        }
-
         // An uncaught exception on the UI thread stops the app, as on a phone.
         internal static void Crash(Exception e)
         {

@@ -276,7 +276,5 @@ namespace Android.Runtime
 
         internal string this[string name] =>
             (string)(Element.Attribute(Res.AndroidNs + name) ?? Element.Attributes().FirstOrDefault(a => a.Name.LocalName == name));
-
-        internal int Line => ((System.Xml.IXmlLineInfo)Element).LineNumber;
     }
 }
