@@ -445,7 +445,10 @@ namespace Android.Content
                     : new XElement(p.Value is bool ? "boolean" : p.Value is long ? "long" : p.Value is float ? "float" : "int",
                         new XAttribute("name", p.Key), new XAttribute("value", Convert.ToString(p.Value, CultureInfo.InvariantCulture).ToLowerInvariant()))));
                 Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
-                new XDocument(new XDeclaration("1.0", "utf-8", "yes"), root).Save(path);
+                using (var writer = System.Xml.XmlWriter.Create(path, new System.Xml.XmlWriterSettings { Encoding = new System.Text.UTF8Encoding(false), Indent = true }))
+                {
+                    new XDocument(new XDeclaration("1.0", "utf-8", "yes"), root).Save(writer);
+                }
             }
         }
 

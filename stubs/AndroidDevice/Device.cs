@@ -35,7 +35,7 @@ namespace AndroidDevice
         }
 
         // How long the app must be idle before the screen is printed, and the longest wait.
-        public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds(150);
+        public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds(300);
 
         public TimeSpan Timeout { get; set; } = TimeSpan.FromSeconds(30);
 
