@@ -49,6 +49,7 @@ namespace One.Tests
                 {
                     new Category { CategoryId = 1, Name = "Mine", IsUserCategory = true, UserOrder = 0 },
                     new Category { CategoryId = 2, Name = "Other", UserOrder = int.MaxValue },
+                    new Contributor { ContributorId = 1, Name = "Ann" },
                 });
                 await services.Database.InsertOrReplaceAllAsync(Enumerable.Range(0, 60).Select(i => Tweet("m" + i, 1, 1, i)));
                 await services.Database.InsertOrReplaceAllAsync(Enumerable.Range(60, 5).Select(i => Tweet("o" + i, 2, 1, i)));
@@ -56,6 +57,7 @@ namespace One.Tests
                 List<Tweet> tweets = await services.Tweets.GetAllSubscribedTweetsAsync();
 
                 Assert.Equal(Enumerable.Range(10, 50).Reverse().Select(i => "m" + i), tweets.Select(t => t.TweetId));
+                Assert.All(tweets, t => Assert.True(t.Hashtags != null && t.Category.Name == "Mine" && t.Contributor.Name == "Ann"));
             }
         }
 

@@ -109,12 +109,8 @@ namespace One.App.Common.Services
             List<Category> categories = await this.categoryService.Value.GetUserCategoriesAsync().ConfigureAwait(false);
             IEnumerable<int> userCategoryIds = categories.Select(c => c.CategoryId);
 
-            return await this.database.Table<Tweet>()
-                       .Where(t => userCategoryIds.Contains(t.CategoryId))
-                       .OrderByDescending(t => t.CreationDate)
-                       .Take(50)
-                       .ToListAsync()
-                       .ConfigureAwait(false);
+            List<Tweet> tweets = await this.GetTweetsAsync(t => userCategoryIds.Contains(t.CategoryId)).ConfigureAwait(false);
+            return tweets.OrderByDescending(t => t.CreationDate).Take(50).ToList();
         }
 
         public async Task<Contributor> GetContributorByIdAsync(int contributorId)
