@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Runtime;
 using Android.Services;
 using Android.Util;
 using Android.Views;
@@ -38,13 +39,19 @@ namespace Xamarin.Facebook
     public class Session : Java.Lang.Object
     {
         internal static readonly List<IStatusCallback> Callbacks = new List<IStatusCallback>();
+        private static Session active;
+        private static object owner;
 
         public interface IStatusCallback
         {
             void Call(Session session, SessionState state, Java.Lang.Exception exception);
         }
 
-        public static Session ActiveSession { get; private set; }
+        // One per phone: a session opened on an earlier device of this process is not active here.
+        public static Session ActiveSession
+        {
+            get { return ReferenceEquals(owner, Platform.Loop) ? active : null; }
+        }
 
         public SessionState State { get; private set; }
 
@@ -63,9 +70,10 @@ namespace Xamarin.Facebook
 
         internal static Session OpenActiveSession()
         {
-            ActiveSession = new Session();
-            ActiveSession.SetState(SessionState.Opening);
-            return ActiveSession;
+            owner = Platform.Loop;
+            active = new Session();
+            active.SetState(SessionState.Opening);
+            return active;
         }
 
         internal void Open(string accessToken)
