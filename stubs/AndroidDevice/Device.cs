@@ -399,14 +399,21 @@ namespace AndroidDevice
             bool Within(View v, View ancestor) => v != null && (v == ancestor || Within(v.Parent, ancestor));
         }
 
+        // A finger down in the view's middle, moved DY on the screen in two steps: each event is in
+        // the view's coordinates as laid out after the one before, so a view that moves under the
+        // finger sees it move less.
         private static void Swipe(View view, int dy)
         {
-            float x = view.Width / 2f, y = view.Height / 2f;
-            view.DispatchTouch(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, 0));
-            view.DispatchTouch(MotionEvent.Obtain(0, 10, MotionEventActions.Move, x, y + dy / 2f, 0));
-            view.DispatchTouch(MotionEvent.Obtain(0, 20, MotionEventActions.Move, x, y + dy, 0));
-            view.DispatchTouch(MotionEvent.Obtain(0, 30, MotionEventActions.Up, x, y + dy, 0));
+            float x = view.Width / 2f, y = ScreenY(view) + view.Height / 2f;
+            var steps = new[] { (MotionEventActions.Down, 0f), (MotionEventActions.Move, dy / 2f), (MotionEventActions.Move, dy), (MotionEventActions.Up, dy) };
+            foreach (var (action, moved) in steps)
+            {
+                view.DispatchTouch(MotionEvent.Obtain(0, 0, action, x, y + moved - ScreenY(view), 0));
+                Platform.AfterMessage();
+            }
         }
+
+        private static float ScreenY(View view) => view == null ? 0 : view.Top + view.TranslationY + ScreenY(view.Parent);
 
         // A GCM message as Google delivers it: the RECEIVE broadcast to the app's receivers.
         private static void Push(string alert, string tweetId)

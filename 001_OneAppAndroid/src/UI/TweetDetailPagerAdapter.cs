@@ -20,8 +20,10 @@ namespace One.App.Android.UI
             var tweetService = ServiceLocator.Instance.TweetService.Value;
             tweetIds = new List<string>();
             tweetIds.AddRange(tweetService.Get25NextTweetIdsAsync(initialTweet, tweetDetailType).Result);
-            // Order is next ids, then the initial tweet, then previous ids. With 25 next and 25
-            // previous ids, the initial tweet is page 25 of 51.
+            tweetIds.Reverse();
+            // Order is next ids (farthest first, so the nearest is the page before), then the
+            // initial tweet, then previous ids. With 25 next and 25 previous ids, the initial
+            // tweet is page 25 of 51.
             tweetIds.Add(initialTweet.TweetId);
             tweetIds.AddRange(tweetService.Get25PreviousTweetIdsAsync(initialTweet, tweetDetailType).Result);
             InitialPageIndex = tweetIds.IndexOf(initialTweet.TweetId);

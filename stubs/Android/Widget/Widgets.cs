@@ -468,6 +468,11 @@ namespace Android.Widget
                         Rules[i] = Res.Id("id", anchor.Substring(anchor.IndexOf('/') + 1), true);
                     }
                 }
+
+                if ((attrs as XmlAttributes)?["layout_alignParentBottom"] == "true")
+                {
+                    AddRule(LayoutRules.AlignParentBottom);
+                }
             }
 
             internal int[] Rules { get; } = new int[16];
@@ -481,14 +486,16 @@ namespace Android.Widget
 
         protected internal override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
 
-        // Children lie on top of each other, except those placed below another.
+        // Children lie on top of each other, except those placed below another or at the bottom.
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
         {
             foreach (var child in Shown)
             {
                 var m = Margins(child);
-                var below = child.LayoutParameters is LayoutParams lp && lp.Rules[(int)LayoutRules.Below] != 0 ? FindById(lp.Rules[(int)LayoutRules.Below]) : null;
-                var top = (below != null && below.Parent == this ? below.Bottom : PaddingTop) + m.Top;
+                var lp = child.LayoutParameters as LayoutParams;
+                var below = lp != null && lp.Rules[(int)LayoutRules.Below] != 0 ? FindById(lp.Rules[(int)LayoutRules.Below]) : null;
+                var top = lp != null && lp.Rules[(int)LayoutRules.AlignParentBottom] != 0 ? b - t - PaddingBottom - m.Bottom - child.MeasuredHeight
+                    : (below != null && below.Parent == this ? below.Bottom : PaddingTop) + m.Top;
                 child.Layout(PaddingLeft + m.Left, top, PaddingLeft + m.Left + child.MeasuredWidth, top + child.MeasuredHeight);
             }
         }
