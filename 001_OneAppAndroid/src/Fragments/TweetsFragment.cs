@@ -153,16 +153,22 @@ namespace One.App.Android.Fragments
             return base.OnOptionsItemSelected(item);
         }
 
-        public override void OnPause()
+        public override void OnDestroyView()
         {
-            base.OnPause();
+            base.OnDestroyView();
 
             oneCmsApiService.Value.RefreshTweetsStarted -= HandleRefreshTweetsStarted;
             oneCmsApiService.Value.RefreshTweetsEnded -= HandleRefreshTweetsEnded;
+            oneCmsApiService.Value.RefreshFeaturedStarted -= HandleRefreshTweetsStarted;
+            oneCmsApiService.Value.RefreshFeaturedEnded -= HandleRefreshTweetsEnded;
+            oneCmsApiService.Value.RefreshFavoritesStarted -= HandleRefreshTweetsStarted;
+            oneCmsApiService.Value.RefreshFavoritesEnded -= HandleRefreshTweetsEnded;
         }
 
         public async void OnRefresh()
         {            
+            // Tweets deleted on the server leave the store first, so the reload below drops them.
+            await oneCmsApiService.Value.RefreshDeletedAsync();
             switch (tweetsFilter)
             {
                 case TweetService.Filter.Favorites:
@@ -200,11 +206,14 @@ namespace One.App.Android.Fragments
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            // Subscribed here and removed in OnPause. These two methods are not symmetric
-            // lifecycle callbacks, so after a pause and resume without recreating the view, the
-            // handlers stay detached.
+            // Subscribed here and removed in OnDestroyView, so they stay across a pause and resume.
+            // Featured and Favorites pages refresh through their own events.
             oneCmsApiService.Value.RefreshTweetsStarted += HandleRefreshTweetsStarted;
             oneCmsApiService.Value.RefreshTweetsEnded += HandleRefreshTweetsEnded;
+            oneCmsApiService.Value.RefreshFeaturedStarted += HandleRefreshTweetsStarted;
+            oneCmsApiService.Value.RefreshFeaturedEnded += HandleRefreshTweetsEnded;
+            oneCmsApiService.Value.RefreshFavoritesStarted += HandleRefreshTweetsStarted;
+            oneCmsApiService.Value.RefreshFavoritesEnded += HandleRefreshTweetsEnded;
 
             await SetTweetsAsync(true);
         }
