@@ -78,7 +78,7 @@ namespace One.Tests
 
             Assert.Equal(new[] { "1002", "1003" }, ServerFavorites());
             Assert.Equal(new[] { "1002", "1003" }, (await ServiceLocator.Instance.TweetService.Value.GetFavoriteTweetsAsync()).Select(t => t.TweetId).OrderBy(i => i));
-            phone.Run("menu action_unfavorite", "back", "tap tweet_cell_favorite 1");
+            phone.Run("back", "tap tweet_cell_favorite 1", "item fragment_tweets_gridview 2", "menu action_unfavorite");
             Assert.Empty(ServerFavorites());
             Assert.Empty(await ServiceLocator.Instance.TweetService.Value.GetFavoriteTweetsAsync());
         }
