@@ -41,7 +41,7 @@ namespace One.Tests
             Assert.DoesNotContain("De zorgkosten blijven stijgen.", screen);
             Assert.DoesNotContain("(refreshing)", screen);
             phone.Run("home", "tap mainmenu_item_featured");
-            server.Edit(d => Replace(d, "1008", "1032", "Premies omhoog. #zorg"));
+            server.Edit(d => Replace(d, "1008", "1032", "Premies omhoog. #zorg", 0));
             screen = phone.Run("menu action_refresh");
             Assert.Contains("[0] ZORG | Premies omhoog. «zorg»", screen);
             Assert.DoesNotContain("Het jaarverslag met alle cijfers", screen);
@@ -86,10 +86,10 @@ namespace One.Tests
         private static JsonNode Tweet(JsonNode data, string id) => data["Tweets"].AsArray().First(t => (string)t["TweetId"] == id);
 
         // Deletes one tweet and adds a featured Zorg tweet of a minute ago, as a tester edits the data file.
-        private static void Replace(JsonNode data, string removed, string added, string status)
+        private static void Replace(JsonNode data, string removed, string added, string status, int minutesAgo = 1)
         {
             data["Tweets"].AsArray().Remove(Tweet(data, removed));
-            data["Tweets"].AsArray().Add(new JsonObject { ["TweetId"] = added, ["AuthorId"] = 1, ["CategoryIds"] = new JsonArray(1), ["MinutesAgo"] = 1, ["IsFeatured"] = true, ["Status"] = status, ["HashTags"] = new JsonArray("zorg") });
+            data["Tweets"].AsArray().Add(new JsonObject { ["TweetId"] = added, ["AuthorId"] = 1, ["CategoryIds"] = new JsonArray(1), ["MinutesAgo"] = minutesAgo, ["IsFeatured"] = true, ["Status"] = status, ["HashTags"] = new JsonArray("zorg") });
         }
 
         private string[] ServerFavorites() => server.Data["Users"][0]["FavoriteTweetIds"].AsArray().Select(i => (string)i).OrderBy(i => i).ToArray();
