@@ -63,7 +63,8 @@ namespace One.Tests
 
         /// <summary>
         /// Around tweet P (category 1, contributor 1, favorite, featured; categories 1 and 2 subscribed)
-        /// each older and newer tweet is the nearest match of exactly one list.
+        /// each older and newer tweet is the nearest match of exactly one list; the tweets at either end,
+        /// of a contributor not stored, match every list but are never a step.
         /// </summary>
         [Theory]
         [InlineData(TweetDetailType.All, "t4,t0", "n0,n4")]
@@ -87,6 +88,7 @@ namespace One.Tests
                     Tweet("P", 1, 1, 5, true, true),
                     Tweet("n0", 2, 2, 6), Tweet("n1", 3, 2, 7, featured: true), Tweet("n2", 3, 2, 8, favorite: true),
                     Tweet("n3", 3, 1, 9), Tweet("n4", 1, 2, 10),
+                    Tweet("s0", 1, 99, -1, true, true), Tweet("s1", 1, 99, 11, true, true),
                 });
                 Tweet pivot = await services.Tweets.GetTweetByIdAsync("P");
 
@@ -95,6 +97,7 @@ namespace One.Tests
                 Assert.Equal(previous, string.Join(",", await services.Tweets.Get25PreviousTweetIdsAsync(pivot, type)));
                 Assert.Equal(next, string.Join(",", await services.Tweets.Get25NextTweetIdsAsync(pivot, type)));
                 Assert.Null(await services.Tweets.GetNextTweetAsync(await services.Tweets.GetTweetByIdAsync(next.Split(',').Last()), type));
+                Assert.Null(await services.Tweets.GetPreviousTweetAsync(await services.Tweets.GetTweetByIdAsync(previous.Split(',').Last()), type));
             }
         }
 

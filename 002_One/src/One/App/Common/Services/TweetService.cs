@@ -315,6 +315,8 @@ namespace One.App.Common.Services
                     break;
             }
 
+            // Like the lists (GetTweetsAsync), a step skips tweets whose contributor is not stored.
+            filterClause += " AND ContributorId IN (SELECT ContributorId FROM Contributor)";
             string query = string.Format(baseQuery, filterClause);
 
             // ExecuteScalar yields null when no row matches, which the public Next/Previous
@@ -360,6 +362,8 @@ namespace One.App.Common.Services
                     break;
             }
 
+            // Like the lists (GetTweetsAsync), a step skips tweets whose contributor is not stored.
+            filterClause += " AND ContributorId IN (SELECT ContributorId FROM Contributor)";
             string query = string.Format(baseQuery, filterClause);
 
             // Each row maps onto TweetIdWrapper by its TweetId column name, so the selected column
