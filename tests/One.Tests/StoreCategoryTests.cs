@@ -30,6 +30,19 @@ namespace One.Tests
         }
 
         [Fact]
+        public async Task Stored_user_reads_back_its_account_type()
+        {
+            using (var services = new SharedServices())
+            {
+                await services.Database.InsertOrReplaceAllAsync(new[] { new User { UserId = 1, AccountType = User.AppAccountType.Brasafen } });
+
+                User user = (await services.Database.Table<User>().ToListAsync()).Single();
+
+                Assert.Equal(User.AppAccountType.Brasafen, user.AccountType);
+            }
+        }
+
+        [Fact]
         public async Task Subscribe_gives_the_next_order_and_raises_the_change()
         {
             using (var services = new SharedServices())

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using One.App.Common.Data;
 using One.Cms.Api.Models;
@@ -31,10 +32,10 @@ namespace One.App.Common.Services
         private string authorizationDeviceToken;
         private int? authorizationUserId;
         /// <summary>
-        /// Marked volatile so that each refresh reads the latest value of the flag written by other
-        /// threads.
+        /// 1 while a refresh runs. It is taken with one atomic compare-and-set, so of two refreshes
+        /// started at once on different threads only one runs.
         /// </summary>
-        private volatile bool refreshing;
+        private int refreshing;
 
         public OneCmsApiService(Lazy<RestClient> restClient, Data.Database database)
         {
@@ -200,7 +201,7 @@ namespace One.App.Common.Services
                             affectedRows = knownCategoryIds.Count;
                         }
 
-                        affectedRows = await InsertOrReplaceCategoriesAsync(categories).ConfigureAwait(false);
+                        affectedRows += await InsertOrReplaceCategoriesAsync(categories).ConfigureAwait(false);
                     }
                 }
                 finally
@@ -730,16 +731,15 @@ namespace One.App.Common.Services
         /// </summary>
         private async Task RefreshWhileNotRefreshing(Func<Task> action)
         {
-            if (refreshing) return;
+            if (Interlocked.CompareExchange(ref refreshing, 1, 0) != 0) return;
 
-            refreshing = true;
             try
             {
                 await action().ConfigureAwait(false);
             }
             finally
             {
-                refreshing = false;
+                Volatile.Write(ref refreshing, 0);
             }
         }
 

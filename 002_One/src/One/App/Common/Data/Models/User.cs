@@ -1,3 +1,4 @@
+using System;
 using SQLite.Net.Attributes;
 
 namespace One.App.Common.Data.Models
@@ -8,6 +9,7 @@ namespace One.App.Common.Data.Models
     public class User
     {
         private AppAccountType accountType;
+        private string accountTypeStr;
 
         public enum AppAccountType
         {
@@ -50,10 +52,21 @@ namespace One.App.Common.Data.Models
         }
 
         /// <summary>
-        /// The private setter lets only AccountType choose this text, so text and enum stay in
-        /// step.
+        /// The private setter lets only AccountType and the store choose this text; a text read
+        /// from the store sets the enum too, so text and enum stay in step.
         /// </summary>
-        public string AccountTypeStr { get; private set; }
+        public string AccountTypeStr
+        {
+            get
+            {
+                return accountTypeStr;
+            }
+            private set
+            {
+                accountTypeStr = value;
+                Enum.TryParse(value, true, out accountType);
+            }
+        }
 
         public string EmailAddress { get; set; }
 
