@@ -1,6 +1,7 @@
 // Jobs 7, 8, 19 and 20 of the Android app on the device stand-in: Facebook, Twitter and LinkedIn sign-in, push, tracking.
 using System;
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using One.App.Android.Utils;
 using One.App.Common;
@@ -66,12 +67,16 @@ namespace One.Tests
             var before = server.Lines.Count;
             phone.Start();
             phone.SignIn("tester@example.com", "geheim123");
+            // The server lost the update of the registration id: the next start sends it again.
+            server.Edit(d => d["Users"][0]["PushTokens"] = new JsonArray());
             phone.Start();
 
+            Assert.Single(server.Data["Users"][0]["PushTokens"].AsArray());
             Assert.Contains("notification 1: BRASAFEN One: Nieuw artikel", phone.Run("push \"Nieuw artikel\" 1003"));
             Assert.Contains("tweet_detail_status TextView \"AI leest mee met de radioloog.", phone.Run("notification 1", "back"));
+            Assert.Contains("tweet_detail_status TextView \"Zorg en wonen", phone.Run("back", "push \"Ander artikel\" 1004", "notification 1"));
             Assert.StartsWith("== MainActivity", phone.Run("push Hallo", "notification 1"));
-            Assert.Single(server.Lines.Skip(before), line => line.StartsWith("GoogleDeviceRegistrationId of user 1: APA91"));
+            Assert.Single(server.Lines.Skip(before).Where(line => line.StartsWith("GoogleDeviceRegistrationId of user 1: APA91")).Distinct());
         }
 
         [Fact]

@@ -90,6 +90,11 @@ namespace One.App.Android.Activities
                 {
                     RegisterForGcmInBackground();
                 }
+                else
+                {
+                    // Sent again at each start, so an ID whose server update failed still reaches it.
+                    ThreadPool.QueueUserWorkItem(async o => await oneCmsApiService.Value.UpdateGoogleDeviceRegistrationId(registrationId));
+                }
             }
 
             var userSettings = Application.Context.GetSharedPreferences(ApplicationContext.PackageName, FileCreationMode.Private);
@@ -335,7 +340,7 @@ namespace One.App.Android.Activities
                     var registrationId = gcm.Register(Config.GoogleSenderId);
 
                     // The ID is saved locally before the server update, so if that update fails
-                    // the stored ID still stops re-registration on later launches.
+                    // the stored ID still stops re-registration; later launches send it again.
                     SaveDeviceRegistrationId(registrationId);
 
                     await oneCmsApiService.Value.UpdateGoogleDeviceRegistrationId(registrationId);

@@ -52,7 +52,7 @@ namespace One.App.Android.Notifications
                 .SetContentTitle("BRASAFEN One")
                 .SetStyle(new Notification.BigTextStyle().BigText(alert))
                 .SetContentText(alert)
-                .SetContentIntent(PendingIntent.GetActivity(context, 0, notificationIntent, 0))
+                .SetContentIntent(PendingIntent.GetActivity(context, 0, notificationIntent, PendingIntentFlags.UpdateCurrent))
                 .SetAutoCancel(true);
             
             var notificationManager = (NotificationManager) context.GetSystemService(Context.NotificationService);

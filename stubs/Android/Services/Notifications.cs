@@ -1,4 +1,4 @@
-// Stand-in for Android notifications (Android.App.Notification with its Builder and BigTextStyle, NotificationManager, PendingIntent): a list the device shows and opens.
+// Stand-in for Android notifications (Android.App.Notification with its Builder and BigTextStyle, NotificationManager, PendingIntent): a list the device shows and opens; pending intents are kept and reused as on a phone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -103,6 +103,8 @@ namespace Android.App
     {
         private readonly List<KeyValuePair<int, Notification>> posted = new List<KeyValuePair<int, Notification>>();
 
+        internal List<PendingIntent> PendingIntents { get; } = new List<PendingIntent>();
+
         public IList<Notification> Notifications
         {
             get
@@ -152,20 +154,47 @@ namespace Android.App
         }
     }
 
+    [Flags]
+    public enum PendingIntentFlags
+    {
+        UpdateCurrent = 0x08000000
+    }
+
     public class PendingIntent : Java.Lang.Object
     {
         private readonly Context context;
-        private readonly Intent intent;
+        private readonly int requestCode;
+        private Intent intent;
 
-        private PendingIntent(Context context, Intent intent)
+        private PendingIntent(Context context, int requestCode, Intent intent)
         {
             this.context = context;
+            this.requestCode = requestCode;
             this.intent = intent;
         }
 
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, int flags)
+        /// <summary>
+        /// As on a phone, a request for the same code and target (extras aside) as one the device
+        /// still holds gets that one back, with its first extras unless UpdateCurrent is set.
+        /// </summary>
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent(context, intent);
+            var held = ((NotificationManager)context.GetSystemService(Context.NotificationService)).PendingIntents;
+            lock (held)
+            {
+                var same = held.FirstOrDefault(p => p.requestCode == requestCode && p.intent.ComponentType == intent.ComponentType
+                    && p.intent.Action == intent.Action && p.intent.Data?.ToString() == intent.Data?.ToString());
+                if (same == null)
+                {
+                    held.Add(same = new PendingIntent(context, requestCode, intent));
+                }
+                else if (flags.HasFlag(PendingIntentFlags.UpdateCurrent))
+                {
+                    same.intent = intent;
+                }
+
+                return same;
+            }
         }
 
         public void Send()
