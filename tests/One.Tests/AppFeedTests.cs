@@ -81,6 +81,8 @@ namespace One.Tests
             phone.Run("back", "tap tweet_cell_favorite 1", "item fragment_tweets_gridview 2", "menu action_unfavorite");
             Assert.Empty(ServerFavorites());
             Assert.Empty(await ServiceLocator.Instance.TweetService.Value.GetFavoriteTweetsAsync());
+            phone.Run("back", "tap tweet_cell_favorite 1", "home", "tap mainmenu_item_favorites", "tap tweet_cell_favorite 0", "tap fragment_tweets_filterbar_icon");
+            Assert.Contains("fragment_tweets_gridview GridView (0 rows)", phone.Run("popup All Categories..."));
         }
 
         private static JsonNode Tweet(JsonNode data, string id) => data["Tweets"].AsArray().First(t => (string)t["TweetId"] == id);

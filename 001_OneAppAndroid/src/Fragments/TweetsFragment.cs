@@ -334,8 +334,8 @@ namespace One.App.Android.Fragments
                     tweetList = await tweetService.Value.GetFeaturedTweetsAsync();
                     break;
                 case TweetService.Filter.Category:
-                    // Without a category this filter loads nothing, so the grid stays as it was
-                    // and fromInit can then trigger a refresh.
+                    // Without a category this filter loads nothing, so the grid is emptied or
+                    // fromInit can then trigger a refresh.
                     if (CategoryId != null)
                         tweetList = await tweetService.Value.GetTweetsByCategoryIdAsync(CategoryId.Value);
                     break;
@@ -382,8 +382,8 @@ namespace One.App.Android.Fragments
 
             // An empty result from storage on the first load triggers a network refresh. Its
             // RefreshTweetsEnded event then calls back into this method, but only when rows were
-            // affected, so an empty service does not loop.
-            if (tweetList.Any())
+            // affected, so an empty service does not loop. Any later load is shown, even empty.
+            if (tweetList.Any() || !fromInit)
             {
                 tweetsAdapter.UpdateItemsAndNotify(filteredTweets);
             }
