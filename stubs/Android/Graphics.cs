@@ -202,6 +202,9 @@ namespace Android.Graphics.Drawables
 
         public void SetColorFilter(ColorFilter filter) => ColorFilter = filter;
 
+        // Each GetDrawable here gives a drawable with its own state, so it is already mutable.
+        public Drawable Mutate() => this;
+
         public void SetBounds(int left, int top, int right, int bottom)
         {
         }

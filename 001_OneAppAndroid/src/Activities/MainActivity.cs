@@ -383,7 +383,7 @@ namespace One.App.Android.Activities
                 var colorView = view.FindViewById<View>(Resource.Id.mainmenu_category_icon);
                 var nameView = view.FindViewById<TextView>(Resource.Id.mainmenu_category_title);
 
-                var colorDrawable = ApplicationContext.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon);
+                var colorDrawable = ApplicationContext.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon).Mutate();
 
                 // Multiplying by black removes the drawable's own colour and adding the category
                 // colour tints it to exactly that RGB.

@@ -81,10 +81,10 @@ namespace One.App.Android.Activities {
 				parent.RemoveView(deltaView);
 				
 				if (nearestView != null) {
-					// Dropped row's top, relative to the list, divided by one row height gives the
-					// insert slot; e.g. nearest row at y 250 in a list at y 10 with 80-pixel rows
-					// gives index 3. Assumes equal row heights.
-					var yPosition = nearestView.GetY() - targetParent.GetY();
+					// Dropped row's top, already relative to the list, divided by one row height
+					// gives the insert slot; e.g. nearest row at y 240 with 80-pixel rows gives
+					// index 3. Assumes equal row heights.
+					var yPosition = nearestView.GetY();
 					var index = (int)(yPosition / deltaView.Height);
 
 					target.AddView(deltaView, index);
@@ -235,7 +235,7 @@ namespace One.App.Android.Activities {
 				container.StartDrag( null, shadowBuilder, container, 0 );
 			};
 			
-			var d = Resources.GetDrawable( Resource.Drawable.shape_background_category_icon );
+			var d = Resources.GetDrawable( Resource.Drawable.shape_background_category_icon ).Mutate();
 			// The lighting filter multiplies the shape's colours by the category's RGB and adds
 			// black, which tints the icon in the category colour.
 			d.SetColorFilter( new LightingColorFilter( (int)Color.Black, new Color( category.RedColor, category.GreenColor, category.BlueColor ) ) );

@@ -75,6 +75,12 @@ namespace One.App.Android.Fragments
 
         public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
         {
+            // A tweet that was not found leaves this fragment without a menu, views or handlers.
+            if (this.tweet == null)
+            {
+                return;
+            }
+
             inflater.Inflate(Resource.Menu.menu_tweet_detail, menu);
 
             this.favoriteItem = menu.FindItem(Resource.Id.action_favorite);
@@ -165,7 +171,7 @@ namespace One.App.Android.Fragments
             {
                 categoryHeader.SetText(tweet.Category.Name.ToUpperInvariant(), TextView.BufferType.Normal);
 
-                var categoryContainerBackground = this.Resources.GetDrawable(Resource.Drawable.shape_background_category);
+                var categoryContainerBackground = this.Resources.GetDrawable(Resource.Drawable.shape_background_category).Mutate();
                 // Multiplying by black zeroes the drawable's own colour and adding the category
                 // colour tints it fully with that colour.
                 categoryContainerBackground.SetColorFilter(new LightingColorFilter(Color.Black, new Color(tweet.Category.RedColor, tweet.Category.GreenColor, tweet.Category.BlueColor)));
@@ -200,7 +206,9 @@ namespace One.App.Android.Fragments
 
             if (savedInstanceState != null)
             {
-                // A restored web view keeps its own page, so no URL is loaded again.
+                // A restored web view keeps its own page, so no URL is loaded again; the flag
+                // restored with it keeps the menu's article toggle in step.
+                this.isOriginalArticleShown = savedInstanceState.GetBoolean("IsOriginalArticleShown");
                 this.webview.RestoreState(savedInstanceState);
             }
             else
@@ -271,6 +279,11 @@ namespace One.App.Android.Fragments
         {
             base.OnPause();
 
+            if (this.tweet == null)
+            {
+                return;
+            }
+
             // Handlers are detached while paused and reattached in OnResume, so each is attached
             // once per resume.
             this.webViewClient.PageFinished -= this.HandlePageFinished;
@@ -284,6 +297,11 @@ namespace One.App.Android.Fragments
         {
             base.OnResume();
 
+            if (this.tweet == null)
+            {
+                return;
+            }
+
             // The contributor id travels on the header's Tag and is unboxed as int in
             // HandleContributorClick.
             this.tweetHeader.Tag = this.tweet.ContributorId;
@@ -296,6 +314,12 @@ namespace One.App.Android.Fragments
         {
             base.OnSaveInstanceState(outState);
 
+            if (this.tweet == null)
+            {
+                return;
+            }
+
+            outState.PutBoolean("IsOriginalArticleShown", this.isOriginalArticleShown);
             webview.SaveState(outState);
         }
 
@@ -388,9 +412,9 @@ namespace One.App.Android.Fragments
                         // Hashing the URL gives each PDF its own folder, so same-named files from
                         // different URLs do not overwrite each other.
                         var storageDirectory = System.IO.Path.Combine(global::Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, TweetDetailFragment.GetSha1HashOfString(openPdfEventArgs.Url));
-                        // The last URL segment becomes the file name, with a fixed name when there
-                        // are no segments.
-                        var filename = System.IO.Path.Combine(storageDirectory, fileUri.Segments.LastOrDefault() ?? "publicatie.pdf");
+                        // The last URL segment becomes the file name, with a fixed name when the
+                        // path ends in a folder.
+                        var filename = System.IO.Path.Combine(storageDirectory, fileUri.Segments.LastOrDefault(segment => !segment.EndsWith("/")) ?? "publicatie.pdf");
 
                         if (!Directory.Exists(storageDirectory))
                         {
@@ -404,7 +428,8 @@ namespace One.App.Android.Fragments
                             // Dismisses the download dialog whatever the outcome.
                             this.DismissProgressDialog();
 
-                            if (eventArgs.Cancelled)
+                            // A fragment left while downloading has no activity to open the file.
+                            if (eventArgs.Cancelled || !this.IsAdded)
                             {
                                 return;
                             }
@@ -451,14 +476,18 @@ namespace One.App.Android.Fragments
             // happens either way.
             if (this.UserVisibleHint)
             {
-                this.progressDialog = ProgressDialog.Show(this.Activity, string.Empty, "Bezig met laden ...");
-                // The loading dialog is dismissed after five seconds even if no page-finished
-                // event arrives.
+                var loadingDialog = this.progressDialog = ProgressDialog.Show(this.Activity, string.Empty, "Bezig met laden ...");
+                // This loading dialog is dismissed on the UI thread after five seconds even if no
+                // page-finished event arrives; a newer dialog is left alone.
                 System.Threading.Tasks.Task.Delay(5000).ContinueWith(
                     task =>
                     {
-                        this.DismissProgressDialog();
-                    });
+                        if (this.progressDialog == loadingDialog)
+                        {
+                            this.DismissProgressDialog();
+                        }
+                    },
+                    System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             }
 
             this.webview.LoadUrl(url);

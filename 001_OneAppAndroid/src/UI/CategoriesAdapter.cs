@@ -34,7 +34,7 @@ namespace One.App.Android.UI
             }
 
             var category = Items[position];
-            var drawable = Context.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon);
+            var drawable = Context.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon).Mutate();
             // Multiplying by black zeroes the drawable's own RGB, and adding the category colour
             // replaces it while alpha is kept. A grey pixel (200,200,200) becomes exactly the
             // category's (R,G,B).

@@ -123,7 +123,7 @@ namespace One.App.Android.UI
                 holder.CategoryType.Visibility = ViewStates.Gone;
             }
 
-            var drawable = Context.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon);
+            var drawable = Context.Resources.GetDrawable(Resource.Drawable.shape_background_category_icon).Mutate();
             drawable.SetColorFilter(new LightingColorFilter(Color.Black, new Color(tweet.Category.RedColor, tweet.Category.GreenColor, tweet.Category.BlueColor)));
             holder.CategoryIcon.SetBackgroundDrawable(drawable);
 
