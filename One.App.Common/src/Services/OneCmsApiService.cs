@@ -166,9 +166,9 @@ namespace One.App.Common.Services
 
                     var categories = await ExecuteRequestAndEatExceptionsAsync<List<Category>>(request).ConfigureAwait(false);
 
-                    // categoryIsNew is true for a local category whose id is absent from the
+                    // categoryIsRemoved is true for a local category whose id is absent from the
                     // server list. Those are the rows removed below.
-                    Func<Category, bool> categoryIsNew =
+                    Func<Category, bool> categoryIsRemoved =
                         category => categories.All(c => c.CategoryId != category.CategoryId);
 
                     // A null result means the request failed, and local categories are then left
@@ -176,12 +176,12 @@ namespace One.App.Common.Services
                     // together with its tweets.
                     if (categories != null)
                     {
-                        var categoryIdsToRemove = await database.Table<Category>().ToListAsync().ConfigureAwait(false);
+                        var localCategories = await database.Table<Category>().ToListAsync().ConfigureAwait(false);
 
-                        var knownCategoryIds =
-                            categoryIdsToRemove.Where(categoryIsNew).Select(c => c.CategoryId).ToList();
+                        var removedCategoryIds =
+                            localCategories.Where(categoryIsRemoved).Select(c => c.CategoryId).ToList();
 
-                        if (knownCategoryIds.Any())
+                        if (removedCategoryIds.Any())
                         {
                             // Tweets are deleted before their categories so that no tweet row is
                             // left pointing at a removed category. Errors from either delete are
@@ -190,15 +190,15 @@ namespace One.App.Common.Services
                             {
                                 // Deletes all tweets that belong to the categories we're going to delete.
                                 await database.ExecuteAsync($@"DELETE FROM Tweet WHERE CategoryId IN ('{
-                                    string.Join("','", knownCategoryIds)}')").ConfigureAwait(false);
+                                    string.Join("','", removedCategoryIds)}')").ConfigureAwait(false);
 
                                 await database.ExecuteAsync($@"DELETE FROM Category WHERE CategoryId IN ('{
-                                    string.Join("','", knownCategoryIds)}')").ConfigureAwait(false);
+                                    string.Join("','", removedCategoryIds)}')").ConfigureAwait(false);
                             }
                             catch (Exception)
                             {
                             }
-                            affectedRows = knownCategoryIds.Count;
+                            affectedRows = removedCategoryIds.Count;
                         }
 
                         affectedRows += await InsertOrReplaceCategoriesAsync(categories).ConfigureAwait(false);
@@ -226,35 +226,35 @@ namespace One.App.Common.Services
 
                     var contributors = await ExecuteRequestAndEatExceptionsAsync<List<Contributor>>(request).ConfigureAwait(false);
 
-                    // contributorIsNew is true for a local contributor whose id is absent from the
+                    // contributorIsRemoved is true for a local contributor whose id is absent from the
                     // server list. Those contributors and their tweets are removed below.
-                    Func<Contributor, bool> contributorIsNew =
-                        cc => contributors.All(c => c.ContributorId != cc.ContributorId);
+                    Func<Contributor, bool> contributorIsRemoved =
+                        contributor => contributors.All(c => c.ContributorId != contributor.ContributorId);
 
                     if (contributors != null)
                     {
-                        var contributorIdsToRemove = await database.Table<Contributor>().ToListAsync().ConfigureAwait(false);
+                        var localContributors = await database.Table<Contributor>().ToListAsync().ConfigureAwait(false);
 
-                        var knownContributorIds =
-                            contributorIdsToRemove.Where(contributorIsNew)
-                                                  .Select(c => c.ContributorId)
-                                                  .ToList();
+                        var removedContributorIds =
+                            localContributors.Where(contributorIsRemoved)
+                                             .Select(c => c.ContributorId)
+                                             .ToList();
 
-                        if (knownContributorIds.Any())
+                        if (removedContributorIds.Any())
                         {
                             try
                             {
                                 // Deletes all tweets that belong to the contributors we're going to delete.
                                 await database.ExecuteAsync($@"DELETE FROM Tweet WHERE ContributorId IN ('{
-                                    string.Join("','", knownContributorIds)}')").ConfigureAwait(false);
+                                    string.Join("','", removedContributorIds)}')").ConfigureAwait(false);
 
                                 await database.ExecuteAsync($@"DELETE FROM Contributor WHERE ContributorId IN ('{
-                                    string.Join("','", knownContributorIds)}')").ConfigureAwait(false);
+                                    string.Join("','", removedContributorIds)}')").ConfigureAwait(false);
                             }
                             catch (Exception)
                             {
                             }
-                            affectedRows = knownContributorIds.Count;
+                            affectedRows = removedContributorIds.Count;
                         }
 
                         affectedRows += await database.InsertOrReplaceAllAsync(contributors.Select(contributor =>
