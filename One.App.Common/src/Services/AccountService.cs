@@ -37,14 +37,12 @@ namespace One.App.Common.Services
         {
             // ConfigureAwait(false) keeps the continuation off the caller's context, so callers
             // must marshal back to the UI thread themselves.
-            var authResult = await this.oneCmsApiService.Value.LoginWithEmailAsync(email, password).ConfigureAwait(false);
-            return authResult;
+            return await this.oneCmsApiService.Value.LoginWithEmailAsync(email, password).ConfigureAwait(false);
         }
 
         public async Task<Cms.Api.Models.LoginResponse> LoginWithFacebookAsync(string accessToken)
         {
-            var authResult = await this.oneCmsApiService.Value.LoginWithFacebookAsync(accessToken).ConfigureAwait(false);
-            return authResult;
+            return await this.oneCmsApiService.Value.LoginWithFacebookAsync(accessToken).ConfigureAwait(false);
         }
 
         public async Task LogoutAsync()
@@ -62,8 +60,7 @@ namespace One.App.Common.Services
 
         public async Task<Cms.Api.Models.LoginResponse> RegisterWithEmailAsync(string email, string password, string name, string familyName)
         {
-            var authResult = await this.oneCmsApiService.Value.RegisterWithEmailAsync(email, password, name, familyName).ConfigureAwait(false);
-            return authResult;
+            return await this.oneCmsApiService.Value.RegisterWithEmailAsync(email, password, name, familyName).ConfigureAwait(false);
         }
     }
 }

@@ -78,8 +78,7 @@ namespace One.App.Common.Services
                                                    tweet,
                                                    detailType).ConfigureAwait(false);
 
-            List<string> ids = wrappers.Select(t => t.TweetId).ToList();
-            return ids;
+            return wrappers.Select(t => t.TweetId).ToList();
         }
 
         public async Task<List<string>> Get25PreviousTweetIdsAsync(Tweet tweet, TweetDetailType detailType)
@@ -96,8 +95,7 @@ namespace One.App.Common.Services
                                                    tweet,
                                                    detailType).ConfigureAwait(false);
 
-            List<string> ids = wrappers.Select(t => t.TweetId).ToList();
-            return ids;
+            return wrappers.Select(t => t.TweetId).ToList();
         }
 
         /// <summary>
@@ -115,10 +113,9 @@ namespace One.App.Common.Services
 
         public async Task<Contributor> GetContributorByIdAsync(int contributorId)
         {
-            Contributor contributor = await this.database.Table<Contributor>()
+            return await this.database.Table<Contributor>()
                                           .Where(c => c.ContributorId == contributorId)
                                           .FirstOrDefaultAsync().ConfigureAwait(false);
-            return contributor;
         }
 
         /// <summary>
@@ -129,27 +126,25 @@ namespace One.App.Common.Services
         {
             List<Category> categories = await this.categoryService.Value.GetAllCategoriesAsync().ConfigureAwait(false);
 
-            List<Tweet> tweetObjects = await this.database.Table<Tweet>()
+            List<Tweet> tweets = await this.database.Table<Tweet>()
                                            .Where(t => t.ContributorId == contributor.ContributorId)
                                            .OrderByDescending(t => t.CreationDate)
                                            .Take(50)
                                            .ToListAsync()
                                            .ConfigureAwait(false);
 
-            foreach (var row in tweetObjects)
+            foreach (var row in tweets)
             {
                 row.Contributor = contributor;
                 row.Category = categories.FirstOrDefault(c => c.CategoryId == row.CategoryId);
             }
 
-            return tweetObjects;
+            return tweets;
         }
 
         public async Task<List<Contributor>> GetContributorsAsync()
         {
-            List<Contributor> contributors =
-                await this.database.Table<Contributor>().OrderBy(c => c.Name).ToListAsync().ConfigureAwait(false);
-            return contributors;
+            return await this.database.Table<Contributor>().OrderBy(c => c.Name).ToListAsync().ConfigureAwait(false);
         }
 
         public async Task<List<Tweet>> GetFavoriteTweetsAsync()
@@ -173,16 +168,14 @@ namespace One.App.Common.Services
                 return null;
             }
 
-            Tweet newTweet = await this.GetTweetByIdAsync(tweetId).ConfigureAwait(false);
-
-            return newTweet;
+            return await this.GetTweetByIdAsync(tweetId).ConfigureAwait(false);
         }
 
         public async Task<string> GetNextTweetIdAsync(Tweet tweet, TweetDetailType detailType)
         {
             // Ascending order plus LIMIT 1 picks the closest newer tweet. A tweet with an equal
             // CreationDate is skipped.
-            string id = await this.GetPrevNextTweetIdAsync(
+            return await this.GetPrevNextTweetIdAsync(
                                 @"SELECT TweetId
                                          FROM Tweet
                                         WHERE CreationDate > ? 
@@ -191,7 +184,6 @@ namespace One.App.Common.Services
                                         LIMIT 1",
                                 tweet,
                                 detailType).ConfigureAwait(false);
-            return id;
         }
 
         /// <summary>
@@ -205,15 +197,13 @@ namespace One.App.Common.Services
                 return null;
             }
 
-            Tweet newTweet = await this.GetTweetByIdAsync(tweetId).ConfigureAwait(false);
-
-            return newTweet;
+            return await this.GetTweetByIdAsync(tweetId).ConfigureAwait(false);
         }
 
         public async Task<string> GetPreviousTweetIdAsync(Tweet tweet, TweetDetailType detailType)
         {
             // Descending order plus LIMIT 1 picks the closest older tweet.
-            string id = await this.GetPrevNextTweetIdAsync(
+            return await this.GetPrevNextTweetIdAsync(
                                 @"SELECT TweetId
                                 FROM Tweet
                                WHERE CreationDate < ?
@@ -222,7 +212,6 @@ namespace One.App.Common.Services
                                LIMIT 1",
                                 tweet,
                                 detailType).ConfigureAwait(false);
-            return id;
         }
 
         /// <summary>
@@ -271,9 +260,8 @@ namespace One.App.Common.Services
 
         private async Task<Category> GetCategoryByIdAsync(int categoryId)
         {
-            Category category = await this.database.Table<Category>().Where(c => c.CategoryId == categoryId)
+            return await this.database.Table<Category>().Where(c => c.CategoryId == categoryId)
                                     .FirstOrDefaultAsync().ConfigureAwait(false);
-            return category;
         }
 
         /// <summary>
@@ -306,8 +294,7 @@ namespace One.App.Common.Services
 
                     List<Category> categories = await this.categoryService.Value.GetUserCategoriesAsync().ConfigureAwait(false);
 
-                    string ids = ",";
-                    string list = string.Join(ids, categories.Select(c => c.CategoryId));
+                    string list = string.Join(",", categories.Select(c => c.CategoryId));
                     if (!string.IsNullOrWhiteSpace(list))
                     {
                         filterClause = "AND CategoryId IN (" + list + ")";
@@ -321,10 +308,7 @@ namespace One.App.Common.Services
 
             // ExecuteScalar yields null when no row matches, which the public Next/Previous
             // methods pass on as "no further tweet".
-            string id =
-                await this.database.ExecuteScalarAsync<string>(query, tweet.CreationDate).ConfigureAwait(false);
-
-            return id;
+            return await this.database.ExecuteScalarAsync<string>(query, tweet.CreationDate).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -353,8 +337,7 @@ namespace One.App.Common.Services
 
                     List<Category> categories = await this.categoryService.Value.GetUserCategoriesAsync().ConfigureAwait(false);
 
-                    string ids = ",";
-                    string list = string.Join(ids, categories.Select(c => c.CategoryId));
+                    string list = string.Join(",", categories.Select(c => c.CategoryId));
                     if (!string.IsNullOrWhiteSpace(list))
                     {
                         filterClause = "AND CategoryId IN (" + list + ")";
