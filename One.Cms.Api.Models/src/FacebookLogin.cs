@@ -1,6 +1,6 @@
 namespace One.Cms.Api.Models{
     /// <summary>
-    /// Declared in SocialLogin.cs but named FacebookLogin; use the class name when referencing it.
+    /// Body of the Facebook sign-in request: the access token of the Facebook session.
     /// </summary>
     public class FacebookLogin{
         public string AccessToken { get; set; }
