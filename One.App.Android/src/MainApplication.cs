@@ -41,8 +41,7 @@ namespace One.App.Android
                 if (this.appTracker == null)
                 {
                     var analytics = GoogleAnalytics.GetInstance(this);
-                    var tracker = analytics.NewTracker(Config.GoogleAnalyticsTrackingId);
-                    this.appTracker = tracker;
+                    this.appTracker = analytics.NewTracker(Config.GoogleAnalyticsTrackingId);
                 }
 
                 return this.appTracker;

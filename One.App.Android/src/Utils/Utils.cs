@@ -7,6 +7,7 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Views;
 using Java.Lang;
+using One.App.Android.Extensions;
 using One.App.Common;
 using System;
 using System.Net;
@@ -50,8 +51,8 @@ namespace One.App.Android.Utils
                 // Minus one for the removed '#'. In "a #tag b" the match at 2, length 4, becomes
                 // span 2 to 5, which covers "tag".
                 var spanEnd = spanStart + match.Length - 1;
-                styledStatus.SetSpan(new BackgroundColorSpan(new Color(229, 246, 255)), spanStart, spanEnd, 0);
-                styledStatus.SetSpan(new ForegroundColorSpan(new Color(0, 36, 124)), spanStart, spanEnd, 0);
+                styledStatus.SetSpan(new BackgroundColorSpan(Style.Colors.HashtagBackground.ToColor()), spanStart, spanEnd, 0);
+                styledStatus.SetSpan(new ForegroundColorSpan(Style.Colors.TextTheme.ToColor()), spanStart, spanEnd, 0);
                 removedHashCount++;
             }
             return styledStatus;

@@ -49,12 +49,12 @@ namespace One.App.Android.Views
         {
             // One value pads all four sides and the gap to the icon. The int casts drop any
             // fraction.
-            var padding = 15f.ToPix();
+            var padding = Dimensions.DefaultPadding.ToPix();
             CompoundDrawablePadding = (int)padding;
             SetPadding((int)padding, (int)padding, (int)padding, (int)padding);
             SetBackgroundColor(Color.White);
             SetTypeface(Typeface.Default, TypefaceStyle.Bold);
-            SetTextSize(ComplexUnitType.Dip, 16.0f);
+            SetTextSize(ComplexUnitType.Dip, Dimensions.FontSizeMedium);
             SetTextColor(Colors.TextTheme.ToColor());
             Gravity = GravityFlags.Left | GravityFlags.CenterVertical;
         }
