@@ -50,7 +50,7 @@ namespace One.App.Android.Activities
 
             int userId = data.Extras.GetInt("UserId");
             string deviceToken = data.Extras.GetString("DeviceToken");
-            var authTypes = (WebAuthActivity.AuthTypes) data.Extras.GetInt("AuthType");
+            var authType = (WebAuthActivity.AuthTypes) data.Extras.GetInt("AuthType");
 
             // A non-positive user id or a blank token means the web sign-in gave nothing usable,
             // so the user stays on this screen.
@@ -58,7 +58,7 @@ namespace One.App.Android.Activities
             {
                 // Only Twitter and LinkedIn launch the web sign-in, so any type other than Twitter
                 // is reported as LinkedIn.
-                string message = authTypes == WebAuthActivity.AuthTypes.Twitter
+                string message = authType == WebAuthActivity.AuthTypes.Twitter
                     ? InterfaceText.Texts.LoggedInAsTwitterUser
                     : InterfaceText.Texts.LoggedInAsLinkedInUser;
 
@@ -268,10 +268,10 @@ namespace One.App.Android.Activities
             }
         }
 
-        private void StartWebAuthActivity(WebAuthActivity.AuthTypes authTypes)
+        private void StartWebAuthActivity(WebAuthActivity.AuthTypes authType)
         {
             var intent = new Intent(this, typeof (WebAuthActivity));
-            intent.PutExtra("AuthType", (int) authTypes);
+            intent.PutExtra("AuthType", (int) authType);
 
             // This request code must match the check in OnActivityResult.
             StartActivityForResult(intent, 1);

@@ -111,35 +111,35 @@ namespace One.App.Android.Activities
 
 		async void Register(string email, string email2, string password, string password2, string name, string lastName)
 		{
-			var responseIdStringResource = 0;
+			var errorStringResourceId = 0;
 			// A loose shape check: any text containing both "@" and "." passes, in any order.
 			if (string.IsNullOrEmpty(email) || !email.Contains("@") || !email.Contains("."))
 			{
-				responseIdStringResource = Resource.String.error_email_address_invalid;
+				errorStringResourceId = Resource.String.error_email_address_invalid;
 			}
 			else if (email != email2)
 			{
-				responseIdStringResource = Resource.String.error_email_addresses_do_not_match;
+				errorStringResourceId = Resource.String.error_email_addresses_do_not_match;
 			}
 			else if (string.IsNullOrEmpty(password) || (password.Length < 6))
 			{
-				responseIdStringResource = Resource.String.error_password_too_short;
+				errorStringResourceId = Resource.String.error_password_too_short;
 			}
 			else if (password != password2)
 			{
-				responseIdStringResource = Resource.String.error_passwords_do_not_match;
+				errorStringResourceId = Resource.String.error_passwords_do_not_match;
 			}
 			else if (string.IsNullOrEmpty(name) || (name.Length < 2))
 			{
-				responseIdStringResource = Resource.String.error_name_too_short;
+				errorStringResourceId = Resource.String.error_name_too_short;
 			}
 			else if (string.IsNullOrEmpty(lastName))
 			{
-				responseIdStringResource = Resource.String.error_last_name_too_short;
+				errorStringResourceId = Resource.String.error_last_name_too_short;
 			}
-			if (responseIdStringResource > 0)
+			if (errorStringResourceId > 0)
 			{
-				Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, this.GetString(responseIdStringResource));
+				Utils.Utils.ShowAlert(this, InterfaceText.Titles.Error, this.GetString(errorStringResourceId));
 			}
 			else
 			{

@@ -60,34 +60,34 @@ namespace One.App.Android.Activities {
 
 			// LocalState is the row passed as the local state to StartDrag by the drag handle, so
 			// its Tag carries the ViewHolder.
-			var deltaView = (View)e.LocalState;
-			var holder = deltaView.Tag as ViewHolder;
+			var draggedView = (View)e.LocalState;
+			var holder = draggedView.Tag as ViewHolder;
 
 			// The dragged row is made visible again on every drop, before any early return, so it
 			// cannot stay hidden.
-			deltaView.Visibility = ViewStates.Visible;
+			draggedView.Visibility = ViewStates.Visible;
 			if (holder == null) {
 				return false;
 			}
 
-			var parent = (ViewGroup)deltaView.Parent;
+			var parent = (ViewGroup)draggedView.Parent;
 			var target = (ViewGroup)targetParent;
 
 			if (parent.Equals(target)) {
 				// Must run before RemoveView, while the dragged row still sits in the list and the
 				// child positions are unchanged.
-				var nearestView = FindViewAtBounds(e.GetX(), e.GetY(), deltaView.Width, deltaView.Height);
+				var nearestView = FindViewAtBounds(e.GetX(), e.GetY(), draggedView.Width, draggedView.Height);
 				
-				parent.RemoveView(deltaView);
+				parent.RemoveView(draggedView);
 				
 				if (nearestView != null) {
 					// Dropped row's top, already relative to the list, divided by one row height
 					// gives the insert slot; e.g. nearest row at y 240 with 80-pixel rows gives
 					// index 3. Assumes equal row heights.
 					var yPosition = nearestView.GetY();
-					var index = (int)(yPosition / deltaView.Height);
+					var index = (int)(yPosition / draggedView.Height);
 
-					target.AddView(deltaView, index);
+					target.AddView(draggedView, index);
 					// A row dropped into its own list may still be a non-user category, so it is
 					// marked as followed before its order is saved.
 					if (!holder.Category.IsUserCategory) {
@@ -102,10 +102,10 @@ namespace One.App.Android.Activities {
 				} else {
 					// With no row under the drop point, the row goes to the end, and no new order
 					// is saved.
-					target.AddView(deltaView);
+					target.AddView(draggedView);
 				}
 			} else if (target.Equals(availableCategoriesView)) {
-				RemoveFromUserCategories(holder.Category, deltaView, holder);
+				RemoveFromUserCategories(holder.Category, draggedView, holder);
 				TrackEvent("unsubscribe_from_category", "drag_drop", "ui_action");
 			}
 			
@@ -238,7 +238,7 @@ namespace One.App.Android.Activities {
 			var d = Resources.GetDrawable( Resource.Drawable.shape_background_category_icon ).Mutate();
 			// The lighting filter multiplies the shape's colours by the category's RGB and adds
 			// black, which tints the icon in the category colour.
-			d.SetColorFilter( new LightingColorFilter( (int)Color.Black, new Color( category.RedColor, category.GreenColor, category.BlueColor ) ) );
+			d.SetColorFilter( new LightingColorFilter( Color.Black, new Color( category.RedColor, category.GreenColor, category.BlueColor ) ) );
 			holder.Icon.SetBackgroundDrawable( d );
 			holder.Label.Text = category.Name;
 
