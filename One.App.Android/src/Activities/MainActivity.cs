@@ -335,8 +335,7 @@ namespace One.App.Android.Activities
             {
                 try
                 {
-                    var context = ApplicationContext;
-                    var gcm = GoogleCloudMessaging.GetInstance(context);
+                    var gcm = GoogleCloudMessaging.GetInstance(ApplicationContext);
                     var registrationId = gcm.Register(Config.GoogleSenderId);
 
                     // The ID is saved locally before the server update, so if that update fails
@@ -387,7 +386,7 @@ namespace One.App.Android.Activities
 
                 // Multiplying by black removes the drawable's own colour and adding the category
                 // colour tints it to exactly that RGB.
-                colorDrawable.SetColorFilter(new LightingColorFilter((int)Color.Black, new Color(category.RedColor, category.GreenColor, category.BlueColor)));
+                colorDrawable.SetColorFilter(new LightingColorFilter(Color.Black, new Color(category.RedColor, category.GreenColor, category.BlueColor)));
 
                 colorView.SetBackgroundDrawable(colorDrawable);
 

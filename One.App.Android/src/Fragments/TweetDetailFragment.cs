@@ -449,9 +449,9 @@ namespace One.App.Android.Fragments
                                 return;
                             }
 
-                            var editorIntent = new Intent(Intent.ActionView);
-                            editorIntent.SetDataAndType(Net.Uri.FromFile(new Java.IO.File(filename)), "application/pdf");
-                            this.StartActivity(Intent.CreateChooser(editorIntent, "PDF-bestand openen"));
+                            var viewPdfIntent = new Intent(Intent.ActionView);
+                            viewPdfIntent.SetDataAndType(Net.Uri.FromFile(new Java.IO.File(filename)), "application/pdf");
+                            this.StartActivity(Intent.CreateChooser(viewPdfIntent, "PDF-bestand openen"));
                         };
 
                         webClient.DownloadFileAsync(fileUri, filename);
@@ -527,7 +527,7 @@ namespace One.App.Android.Fragments
             }
             else
             {
-                this.tweetWebviewContainer.LayoutParameters.Height = (int)(this.webViewOnTouchHeight - delta);
+                this.tweetWebviewContainer.LayoutParameters.Height = newHeight;
                 this.tweetWebviewContainer.RequestLayout();
 
                 return true;

@@ -69,7 +69,7 @@ namespace One.App.Android.Fragments
                 // Filter and category come from Arguments, not the initialiser fields set in
                 // NewInstance, because the system recreates fragments through the empty
                 // constructor with only the saved Arguments.
-                tweetsFilter = (TweetService.Filter) Arguments.GetInt(FilterKey, 0);
+                tweetsFilter = (TweetService.Filter) Arguments.GetInt(FilterKey, (int) TweetService.Filter.All);
                 var catId = Arguments.GetInt(CategoryIdKey, -1);
                 // A missing category is read back as -1, and only positive ids count as a
                 // category, so an id of 0 is treated the same as "no category".
