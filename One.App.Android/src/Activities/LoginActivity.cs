@@ -48,9 +48,9 @@ namespace One.App.Android.Activities
             if (requestCode != 1 || resultCode != Result.Ok)
                 return;
 
-            int userId = data.Extras.GetInt("UserId");
-            string deviceToken = data.Extras.GetString("DeviceToken");
-            var authType = (WebAuthActivity.AuthTypes) data.Extras.GetInt("AuthType");
+            int userId = data.Extras.GetInt(IntentExtras.UserId);
+            string deviceToken = data.Extras.GetString(IntentExtras.DeviceToken);
+            var authType = (WebAuthActivity.AuthTypes) data.Extras.GetInt(IntentExtras.AuthType);
 
             // A non-positive user id or a blank token means the web sign-in gave nothing usable,
             // so the user stays on this screen.
@@ -219,7 +219,7 @@ namespace One.App.Android.Activities
             oneCmsApiService.Value.SetAuthorization(userId, deviceToken);
 
             // An empty string is passed on when no push registration id has been stored yet.
-            string registrationId = sharedPreferences.GetString("RegistrationId", string.Empty);
+            string registrationId = sharedPreferences.GetString(Constants.PropertyRegistrationId, string.Empty);
             // The push update runs in the background and is not awaited, so navigation does not
             // wait for it and its result is not checked here.
             ThreadPool.QueueUserWorkItem(async o => await oneCmsApiService.Value.UpdateGoogleDeviceRegistrationId(registrationId));
@@ -271,7 +271,7 @@ namespace One.App.Android.Activities
         private void StartWebAuthActivity(WebAuthActivity.AuthTypes authType)
         {
             var intent = new Intent(this, typeof (WebAuthActivity));
-            intent.PutExtra("AuthType", (int) authType);
+            intent.PutExtra(IntentExtras.AuthType, (int) authType);
 
             // This request code must match the check in OnActivityResult.
             StartActivityForResult(intent, 1);

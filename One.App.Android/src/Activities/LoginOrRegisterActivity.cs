@@ -171,7 +171,7 @@ namespace One.App.Android.Activities
 			editor.Commit();
 
 			this.oneCmsApiService.Value.SetAuthorization(login.UserId, login.DeviceToken);
-			System.Threading.ThreadPool.QueueUserWorkItem(async o => await this.oneCmsApiService.Value.UpdateGoogleDeviceRegistrationId(preferences.GetString("RegistrationId", string.Empty)));
+			System.Threading.ThreadPool.QueueUserWorkItem(async o => await this.oneCmsApiService.Value.UpdateGoogleDeviceRegistrationId(preferences.GetString(Constants.PropertyRegistrationId, string.Empty)));
 
 			var intent = new Intent(this, typeof(MainActivity));
 			this.StartActivity(intent);

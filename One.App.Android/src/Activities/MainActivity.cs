@@ -98,7 +98,7 @@ namespace One.App.Android.Activities
             }
 
             var userSettings = Application.Context.GetSharedPreferences(ApplicationContext.PackageName, FileCreationMode.Private);
-            var firstRunTermsAccepted = userSettings.GetBoolean("FirstRunTermsAccepted", false);
+            var firstRunTermsAccepted = userSettings.GetBoolean(Constants.FirstRunTermsAcceptedPref, false);
 
             // The terms check runs before sign-in and before SetContentView; each redirect
             // finishes this activity and returns, leaving mainMenuToggle null, so nothing below
@@ -215,7 +215,7 @@ namespace One.App.Android.Activities
         string GetRegistrationId(Context context)
         {
             var userSettings = Application.Context.GetSharedPreferences(ApplicationContext.PackageName, FileCreationMode.Private);
-            var registrationId = userSettings.GetString("RegistrationId", string.Empty);
+            var registrationId = userSettings.GetString(Constants.PropertyRegistrationId, string.Empty);
 
             if (string.IsNullOrEmpty(registrationId))
             {
@@ -224,7 +224,7 @@ namespace One.App.Android.Activities
 
             // Int32.MinValue as the default can never equal a real version code, so a registration
             // saved without a version is treated as stale.
-            var registeredVersion = userSettings.GetInt("AppVersion", Int32.MinValue);
+            var registeredVersion = userSettings.GetInt(Constants.PropertyAppVersion, Int32.MinValue);
             var currentVersion = GetAppVersion(context);
 
             // A registration ID is only reused for the app version it was saved under; after an
@@ -357,8 +357,8 @@ namespace One.App.Android.Activities
             var appVersion = GetAppVersion(ApplicationContext);
             var userSettingsEditor = userSettings.Edit();
 
-            userSettingsEditor.PutString("RegistrationId", registrationId);
-            userSettingsEditor.PutInt("AppVersion", appVersion);
+            userSettingsEditor.PutString(Constants.PropertyRegistrationId, registrationId);
+            userSettingsEditor.PutInt(Constants.PropertyAppVersion, appVersion);
             userSettingsEditor.Commit();
         }
 
@@ -457,7 +457,7 @@ namespace One.App.Android.Activities
         void ShowHelpIfFirstRun()
         {
             var userSettings = Application.Context.GetSharedPreferences(ApplicationContext.PackageName, FileCreationMode.Private);
-            var firstRunHelpShownMain = userSettings.GetBoolean("FirstRunHelpShownMain", false);
+            var firstRunHelpShownMain = userSettings.GetBoolean(Constants.FirstRunHelpShownPref, false);
 
             // The flag is set right after starting help, so help is shown once on first run even
             // if the user leaves it immediately.
@@ -471,7 +471,7 @@ namespace One.App.Android.Activities
 
                 var userSettingsEditor = userSettings.Edit();
 
-                userSettingsEditor.PutBoolean("FirstRunHelpShownMain", true);
+                userSettingsEditor.PutBoolean(Constants.FirstRunHelpShownPref, true);
                 userSettingsEditor.Commit();
             }
         }

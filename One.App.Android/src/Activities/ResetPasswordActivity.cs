@@ -106,7 +106,7 @@ namespace One.App.Android.Activities
 
             // Save user ID and device token to service.
             oneCmsApiService.Value.SetAuthorization(loginResponse.UserId, loginResponse.DeviceToken);
-            System.Threading.ThreadPool.QueueUserWorkItem(async o => await oneCmsApiService.Value.UpdateGoogleDeviceRegistrationId(preferences.GetString("RegistrationId", string.Empty)));
+            System.Threading.ThreadPool.QueueUserWorkItem(async o => await oneCmsApiService.Value.UpdateGoogleDeviceRegistrationId(preferences.GetString(Constants.PropertyRegistrationId, string.Empty)));
 
             // Open main page.
             var intent = new Intent(this, typeof(MainActivity));

@@ -74,7 +74,7 @@ namespace One.App.Android.Activities
 
             // Blocks the UI thread until the lookup completes; a missing "TweetId" extra or a null
             // Extras bundle fails here before the null check.
-            this.tweet = this.tweetService.Value.GetTweetByIdAsync(this.Intent.Extras.GetString("TweetId")).Result;
+            this.tweet = this.tweetService.Value.GetTweetByIdAsync(this.Intent.Extras.GetString(IntentExtras.TweetId)).Result;
 
             // An unknown id leaves no post to show, so the screen closes before any pager or help
             // screen is set up.
@@ -86,7 +86,7 @@ namespace One.App.Android.Activities
             }
 
             // A missing "TweetDetailType" extra reads as 0.
-            this.tweetDetailType = (TweetDetailType)this.Intent.Extras.GetInt("TweetDetailType");
+            this.tweetDetailType = (TweetDetailType)this.Intent.Extras.GetInt(IntentExtras.TweetDetailType);
 
             var pagerAdapter = new TweetDetailPagerAdapter(this.FragmentManager,
                 this.tweet, this.tweetDetailType);

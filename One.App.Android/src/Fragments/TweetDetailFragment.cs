@@ -392,7 +392,7 @@ namespace One.App.Android.Fragments
             var contributorId = (int)view.Tag;
 
             var intent = new Intent(this.Activity, typeof(Activities.ContributorDetailActivity));
-            intent.PutExtra("ContributorId", contributorId);
+            intent.PutExtra(IntentExtras.ContributorId, contributorId);
 
             this.StartActivity(intent);
         }

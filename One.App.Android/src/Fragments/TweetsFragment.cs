@@ -287,22 +287,22 @@ namespace One.App.Android.Fragments
             var tweet = tweetsAdapter[e.Position];
 
             var i = new Intent(Activity, typeof(TweetDetailActivity));
-            i.PutExtra("TweetId", tweet.TweetId);
+            i.PutExtra(IntentExtras.TweetId, tweet.TweetId);
 
             // The detail screen receives the list type it was opened from.
             switch (tweetsFilter)
             {
                 case TweetService.Filter.Category:
-                    i.PutExtra("TweetDetailType", (int)Common.TweetDetailType.Category);
+                    i.PutExtra(IntentExtras.TweetDetailType, (int)Common.TweetDetailType.Category);
                     break;
                 case TweetService.Filter.Favorites:
-                    i.PutExtra("TweetDetailType", (int) Common.TweetDetailType.Favorites);
+                    i.PutExtra(IntentExtras.TweetDetailType, (int) Common.TweetDetailType.Favorites);
                     break;
                 case TweetService.Filter.Featured:
-                    i.PutExtra("TweetDetailType", (int) Common.TweetDetailType.Featured);
+                    i.PutExtra(IntentExtras.TweetDetailType, (int) Common.TweetDetailType.Featured);
                     break;
                 case TweetService.Filter.All:
-                    i.PutExtra("TweetDetailType", (int)Common.TweetDetailType.All);
+                    i.PutExtra(IntentExtras.TweetDetailType, (int)Common.TweetDetailType.All);
                     break;
             }
 

@@ -169,7 +169,7 @@ namespace One.App.Android.UI
             // The contributor id stored at bind time.
             var contributorId = (int)view.Tag;
             var intent = new Intent(Context, typeof(ContributorDetailActivity));
-            intent.PutExtra("ContributorId", contributorId);
+            intent.PutExtra(IntentExtras.ContributorId, contributorId);
             Context.StartActivity(intent);
         }
 
